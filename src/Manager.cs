@@ -3627,7 +3627,7 @@ public class Manager : MonoBehaviour {
                 case 1:
                     DCGift("250", "2");
                     AddCoin(250);
-                    AddDiamond(3);
+                    AddDiamond(2);
                     break;
                 case 2:
                     CGift("250");

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Ak : MonoBehaviour {
+	public Transform targetHand;
+
+	void LateUpdate(){
+		transform.position = targetHand.position;
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MagicE6 : MonoBehaviour {
+	public void TriggerPlayer(){
+		gameObject.SetActive (false);
+	}
+}
