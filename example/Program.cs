@@ -79,6 +79,7 @@ public static class Program {
 
 	static object Member (object owner, string name) {
 		var type = owner.GetType ();
+		if (owner is System.Collections.IList list) return list [int.Parse (name)];
 		var field = type.GetField (name);
 		if (field != null) return field.GetValue (owner);
 		var property = type.GetProperty (name);
