@@ -37,8 +37,7 @@ public static class Program {
 			Engine.Pause ();
 			break;
 		case "put":
-			var player = Player.Instance.transform.position;
-			var g = Scene.Level (words [1], null, new Vector3 (player.x + Number (words [2]), words.Length > 3 ? Number (words [3]) : player.y + 0.5f, 0));
+			var g = Scene.Put (words [1], Number (words [2]), words.Length > 3 ? Number (words [3]) : (float?)null);
 			Console.WriteLine (g.tag + " at " + g.transform.position);
 			break;
 		case "show":

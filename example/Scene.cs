@@ -162,6 +162,10 @@ public static class Scene {
 			}
 		}
 
+		player.bg1.speed = 1;
+		player.bg2.speed = 2;
+		player.bg3.speed = 4;
+
 		// What a player sees at launch.
 		foreach (var name in new[] { "objPanelHome", "canvasGamePlay", "heart1", "heart2", "heart3", "heart4",
 			"bItem1M", "bItem2M", "bItem3M", "bItem4M", "bItem5M", "cIg1", "dIg1", "btnDiaRevival",
@@ -240,6 +244,12 @@ public static class Scene {
 			Level (tags [i], section.transform, new Vector3 (8 * i, 1, 0));
 		}
 		return section;
+	}
+
+	// The host's `put TAG DX [Y]`: a level object DX ahead of the player, at the player's height unless Y is given.
+	public static GameObject Put (string tag, float dx, float? y = null) {
+		var player = Player.Instance.transform.position;
+		return Level (tag, null, new Vector3 (player.x + dx, y ?? player.y + 0.5f, 0));
 	}
 
 	// A level object with that tag: a 1x1 trigger with child 0 on and child 1 off, plus what its tag's handler reads.

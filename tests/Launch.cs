@@ -29,7 +29,6 @@ public static class Launch {
 	}
 
 	public static GameObject Put (string tag, float dx, float? y = null) {
-		var player = Player.Instance.transform.position;
-		return Scene.Level (tag, null, new Vector3 (player.x + dx, y ?? player.y + 0.5f, 0));
+		return Scene.Put (tag, dx, y);
 	}
 }
