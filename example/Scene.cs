@@ -169,7 +169,8 @@ public static class Scene {
 		// What a player sees at launch.
 		foreach (var name in new[] { "objPanelHome", "canvasGamePlay", "heart1", "heart2", "heart3", "heart4",
 			"bItem1M", "bItem2M", "bItem3M", "bItem4M", "bItem5M", "cIg1", "dIg1", "btnDiaRevival",
-			"noInitChest", "noInitCoin", "noInitDimond", "objCountNumber", "objClocBuyOffer" }) {
+			"noInitChest", "noInitCoin", "noInitDimond", "objCountNumber", "objClocBuyOffer",
+			"priceCoinObj", "priceCoinProtectObj", "priceCoinEarmObj", "priceCoinLightObj", "priceCoinGunObj" }) {
 			((GameObject)typeof (Manager).GetField (name).GetValue (manager)).SetActive (true);
 		}
 		player.akObj.SetActive (true);
