@@ -24,6 +24,7 @@ namespace UnityEngine {
 			objects.Clear ();
 			invokes.Clear ();
 			touching.Clear ();
+			Advertisements.Advertisement.shown.Clear ();
 			Time.timeScale = 1;
 			Time.time = 0;
 			Time.deltaTime = 0;
@@ -38,6 +39,7 @@ namespace UnityEngine {
 			for (int i = 0; i < frames; i++) {
 				Time.deltaTime = FrameSeconds * Time.timeScale;
 				Time.time += Time.deltaTime;
+				Advertisements.Advertisement.Finish ();
 				foreach (var b in Behaviours ().Where (b => !b.started)) {
 					if (Live (b)) {
 						b.started = true;
@@ -160,6 +162,9 @@ namespace UnityEngine {
 				&& Math.Abs (a.center.y - b.center.y) <= (Top (a) - Bottom (a) + Top (b) - Bottom (b)) / 2;
 		}
 
+		// Overlaps this shallow are pushed out, as Unity's solver does (a revived player is set 0.02 into the ground).
+		const float Slop = 0.05f;
+
 		static void Physics () {
 			float dt = Time.deltaTime;
 			var bodies = objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<Rigidbody2D> ()).ToList ();
@@ -173,7 +178,7 @@ namespace UnityEngine {
 					var s = solids [i];
 					foreach (var c in Colliders ().Where (c => !c.isTrigger && c.gameObject != rb.gameObject).ToList ()) {
 						float top = Top (c);
-						if (before [i] >= top - 0.001f && Bottom (s) < top
+						if (before [i] >= top - Slop && Bottom (s) < top
 							&& Math.Abs (s.center.x - c.center.x) <= HalfWidth (s) + HalfWidth (c)) {
 							rb.transform.position = rb.transform.position + new Vector3 (0, top - Bottom (s), 0);
 							rb.velocity = new Vector2 (rb.velocity.x, 0);

@@ -168,6 +168,7 @@ public class ShopTests {
 		for (int gift = 0; gift <= 20; gift++) {
 			int coins = Coins, diamonds = Diamonds;
 			UnityAds.instance.ShowUnityADS (1);
+			Engine.Step (Engine.FrameSeconds);
 			Assert.True (m.panelChest.activeSelf);
 			Assert.True (m.successChest.activeSelf);
 			string coinText = m.objTypeC.activeSelf ? m.type2C.text : m.objTypeDC.activeSelf ? m.type3C.text : "0 COIN";
@@ -275,6 +276,7 @@ public class ShopTests {
 		Advertisement.result = ShowResult.Skipped;
 		try {
 			UnityAds.instance.ShowUnityADS (1);
+			Engine.Step (Engine.FrameSeconds);
 		} finally {
 			Advertisement.result = ShowResult.Finished;
 		}
@@ -287,6 +289,7 @@ public class ShopTests {
 		Assert.False (m.panelChest.activeSelf);
 		Assert.False (m.CancelChest.activeSelf);
 		UnityAds.instance.ShowUnityADS (1);
+		Engine.Step (Engine.FrameSeconds);
 		Assert.Equal ("750 COIN", m.type2C.text);
 		Assert.Equal (1200, Coins);
 	}
