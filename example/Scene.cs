@@ -106,8 +106,13 @@ public static class Scene {
 		// Track sections: 40 units each, the next one set at the end box's child 0.
 		map.maps = new List<GameObject> ();
 		map.intros = new List<GameObject> ();
+		// Two spawn points (an item, then a diamond) where the trigger 20 ahead meets them: a section turns on 2 ahead of the player.
 		for (int i = 0; i < 3; i++) {
-			map.maps.Add (Section ("map" + i, "boxendmap", "pointitem", "coin"));
+			var section = Section ("map" + i, "boxendmap");
+			Level ("coin", section.transform, new Vector3 (16, 1, 0));
+			Level ("pointitem", section.transform, new Vector3 (24, 1, 0));
+			Level ("pointitem", section.transform, new Vector3 (32, 1, 0));
+			map.maps.Add (section);
 		}
 		map.mapHole = Section ("mapHole", "boxstarthole", "speedup", "boxbh");
 		map.mapEndHole = Section ("mapEndHole", "boxendhole", "speeddown", "boxbhend1");

@@ -24,6 +24,7 @@ namespace UnityEngine {
 			objects.Clear ();
 			invokes.Clear ();
 			touching.Clear ();
+			Random.Restart ();
 			Advertisements.Advertisement.shown.Clear ();
 			Time.timeScale = 1;
 			Time.time = 0;

@@ -202,7 +202,12 @@ namespace UnityEngine {
 	}
 
 	public static class Random {
-		static readonly System.Random random = new System.Random ();
+		static System.Random random = new System.Random ();
+
+		// Each new scene draws the same sequence, so a run can be replayed.
+		internal static void Restart () {
+			random = new System.Random (1);
+		}
 
 		public static int Range (int min, int max) {
 			return random.Next (min, max);
