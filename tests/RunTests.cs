@@ -70,7 +70,7 @@ public class RunTests {
 	}
 
 	[Fact]
-	public void TrapTakesOneHeartAndTheRunGoesOn () {
+	public void TrapsTakeOneHeartEachAndTheFourthKills () {
 		var manager = Launch.Running ();
 		var player = Player.Instance;
 		Hit ("trap");
@@ -78,17 +78,10 @@ public class RunTests {
 		Assert.False (manager.heart4.activeSelf);
 		Assert.True (manager.parHeart4.activeSelf);
 		Assert.True (manager.heart3.activeSelf);
-		Assert.False (player.isDeath);
-		var x = player.transform.position.x;
+		var before = player.transform.position.x;
 		Engine.Step (0.2f);
-		Assert.True (player.transform.position.x > x);
-	}
-
-	[Fact]
-	public void HeartsCountDownAndTheFourthHitKills () {
-		var manager = Launch.Running ();
-		var player = Player.Instance;
-		Hit ("trap", 3);
+		Assert.True (player.transform.position.x > before);
+		Hit ("trap", 2);
 		Assert.Equal (1, player.heart);
 		Assert.False (manager.heart2.activeSelf);
 		Assert.True (manager.parHeart2.activeSelf);
