@@ -5,11 +5,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
-using UnityEngine.UI;
 
 public static class Scene {
 	public const int GroundLayer = 8;
 	static readonly List<GameObject> pending = new List<GameObject> ();
+	static readonly HashSet<GameObject> off = new HashSet<GameObject> ();
 
 	public static void Build () {
 		Engine.Clear ();
@@ -178,20 +178,11 @@ public static class Scene {
 			"priceCoinObj", "priceCoinProtectObj", "priceCoinEarmObj", "priceCoinLightObj", "priceCoinGunObj" }) {
 			((GameObject)typeof (Manager).GetField (name).GetValue (manager)).SetActive (true);
 		}
-		player.akObj.SetActive (true);
-		player.runForword.SetActive (true);
-		player.akBullet.SetActive (true);
-		player.meshPlayer.SetActive (true);
-		player.bgMove1.SetActive (true);
-		player.objPlayer.SetActive (true);
-
 		foreach (var g in pending.ToList ()) {
 			g.SetActive (!off.Contains (g));
 		}
 		Engine.Step (Engine.FrameSeconds);
 	}
-
-	static readonly HashSet<GameObject> off = new HashSet<GameObject> ();
 
 	// A new object held back (as in a loading scene) until Build lets the scene wake.
 	static T Make<T> (string name, Transform parent = null) where T : Component {

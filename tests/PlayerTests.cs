@@ -297,8 +297,13 @@ public class PlayerTests {
 	public void GroundItem4NunAndTriggerFollowThePlayer () {
 		var manager = Launch.Running ();
 		var player = Player.Instance;
+		var bg = player.bg1.transform.localPosition.x;
 		Engine.Step (0.3f);
 		Assert.Equal (player.transform.position.x, TriggerEnble.Instance.transform.position.x);
+		Assert.Equal (player.transform.position.x, player.cameraFllow.transform.position.x);
+		Assert.Equal (player.transform.position.x, player.moveTarget.transform.position.x);
+		Assert.Equal (player.transform.position, player.akItemMove.transform.position);
+		Assert.True (player.bg1.transform.localPosition.x < bg);
 		var nun = player.objPlayer;
 		var y = nun.transform.position.y;
 		player.scriptObjPlayer.SetPlayer ();
@@ -311,6 +316,9 @@ public class PlayerTests {
 
 		Launch.Put ("mustdie", 2);
 		Engine.Step (0.3f);
+		bg = player.bg1.transform.localPosition.x;
+		Engine.Step (0.3f);
+		Assert.Equal (bg, player.bg1.transform.localPosition.x);
 		manager.RevivalPlayer (2);
 		var ground = player.groundItem4.GetComponent<GroundItem4> ();
 		Assert.True (ground.gameObject.activeSelf);

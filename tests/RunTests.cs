@@ -101,8 +101,10 @@ public class RunTests {
 	[Fact]
 	public void DeathOffersInstantRevivalByVideoAndItsClockEndsTheRun () {
 		var manager = Launch.Running ();
+		int shown = GoogleMobileAds.Api.InterstitialAd.shown;
 		Launch.Put ("heartdie", 1);
 		Engine.Step (4.5f);
+		Assert.Equal (shown + 1, GoogleMobileAds.Api.InterstitialAd.shown);
 		Assert.False (manager.instantRevival.activeSelf);
 		Engine.Step (0.5f);
 		Assert.True (manager.instantRevival.activeInHierarchy);
