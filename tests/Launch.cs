@@ -27,8 +27,4 @@ public static class Launch {
 		manager.RunGame ();
 		return manager;
 	}
-
-	public static GameObject Put (string tag, float dx, float? y = null) {
-		return Scene.Put (tag, dx, y);
-	}
 }

@@ -32,7 +32,7 @@ public class PlayerTests {
 		var manager = Launch.Running ();
 		var player = Player.Instance;
 		var bar = player.timeItem1.bar;
-		Launch.Put ("item1", 2);
+		Scene.Put ("item1", 2);
 		Engine.Step (0.3f);
 		Assert.True (player.isItem1);
 		Assert.True (manager.objtimeItem1.activeInHierarchy);
@@ -59,7 +59,7 @@ public class PlayerTests {
 		Assert.True (player.Box2D.enabled);
 		Engine.Step (0.1f);
 		Assert.False (player.Box2D.enabled);
-		Launch.Put ("trap", 2, 1.4f);
+		Scene.Put ("trap", 2, 1.4f);
 		Engine.Step (0.3f);
 		Assert.Equal (4, player.heart);
 		Engine.Step (0.5f);
@@ -78,7 +78,7 @@ public class PlayerTests {
 		Engine.Step (0.1f);
 		player.JumbUp ();
 		Engine.Step (0.3f);
-		Launch.Put ("ground", 4, 1.5f);
+		Scene.Put ("ground", 4, 1.5f);
 		Engine.Step (0.2f);
 		Assert.Equal (2.36f, player.transform.position.y, 2);
 		Assert.True (player.isGrounded);
@@ -91,7 +91,7 @@ public class PlayerTests {
 	public void ShotFromPointBulletKillsAnEnemyCountedAtGameOver () {
 		var manager = Launch.Running ();
 		var player = Player.Instance;
-		var enemy = Launch.Put ("emnemy", 8);
+		var enemy = Scene.Put ("emnemy", 8);
 		player.GunBullet ();
 		var shot = player.objbullet1 [0];
 		Assert.True (shot.activeSelf);
@@ -103,7 +103,7 @@ public class PlayerTests {
 		Assert.False (enemy.activeSelf);
 		Assert.Equal (1, manager.killCount);
 
-		Launch.Put ("item5", 2);
+		Scene.Put ("item5", 2);
 		Engine.Step (0.3f);
 		player.GunBullet ();
 		Assert.True (player.objbullet2 [0].activeSelf);
@@ -117,7 +117,7 @@ public class PlayerTests {
 		GameObject deadly = null;
 		foreach (var tag in new[] { "mustdie", "heartdie", "emnemyrockmove", "rockeggdie" }) {
 			Launch.Running ();
-			deadly = Launch.Put (tag, 2);
+			deadly = Scene.Put (tag, 2);
 			Engine.Step (0.3f);
 			Assert.True (Player.Instance.isDeath, tag);
 			Assert.Equal (4, Player.Instance.heart);
@@ -126,14 +126,14 @@ public class PlayerTests {
 
 		var manager = Launch.Running ();
 		var player = Player.Instance;
-		var fall = Launch.Put ("rockfall", 2).GetComponent<RockFallObj> ();
-		var magic = Launch.Put ("magic", 3);
-		var magicE6 = Launch.Put ("magice6", 4);
-		var egg = Launch.Put ("rockegg", 5);
-		var boss = Launch.Put ("boosrock", 6).transform.GetChild (0);
-		var e = Launch.Put ("e", 7).GetComponent<Animator> ();
-		var e5 = Launch.Put ("e5", 8).GetComponent<Animator> ();
-		Launch.Put ("continuebox", 9);
+		var fall = Scene.Put ("rockfall", 2).GetComponent<RockFallObj> ();
+		var magic = Scene.Put ("magic", 3);
+		var magicE6 = Scene.Put ("magice6", 4);
+		var egg = Scene.Put ("rockegg", 5);
+		var boss = Scene.Put ("boosrock", 6).transform.GetChild (0);
+		var e = Scene.Put ("e", 7).GetComponent<Animator> ();
+		var e5 = Scene.Put ("e5", 8).GetComponent<Animator> ();
+		Scene.Put ("continuebox", 9);
 		player.moveTarget.isStopMoveBox = true; // the level stops it; no call does
 		Engine.Step (0.1f);
 		Assert.False (fall.isMove);
@@ -151,7 +151,7 @@ public class PlayerTests {
 		Assert.False (player.moveTarget.isStopMoveBox);
 		Assert.False (player.isDeath);
 
-		Launch.Put ("boxfail", 2);
+		Scene.Put ("boxfail", 2);
 		Engine.Step (0.5f);
 		Assert.True (player.transform.position.y < -1);
 	}
@@ -160,7 +160,7 @@ public class PlayerTests {
 	public void CoinCountsOnceAndDiamondIsTaken () {
 		var manager = Launch.Running ();
 		var player = Player.Instance;
-		var coin = Launch.Put ("coin", 2);
+		var coin = Scene.Put ("coin", 2);
 		Engine.Step (0.3f);
 		Assert.False (coin.transform.GetChild (0).gameObject.activeSelf);
 		Assert.True (coin.transform.GetChild (1).gameObject.activeSelf);
@@ -187,17 +187,17 @@ public class PlayerTests {
 		PlayerPrefs.SetInt ("SpeedLevel", 2);
 		PlayerPrefs.SetInt ("GunLevel", 4);
 		foreach (var tag in new[] { "item1", "item2", "item3", "item5" }) {
-			Launch.Put (tag, 2);
+			Scene.Put (tag, 2);
 		}
 		Until (() => player.isItem1);
 		var start = Time.time;
 		Assert.True (player.akBullet1.activeSelf);
 		Assert.False (player.akBullet.activeSelf);
-		Launch.Put ("trap", 2);
+		Scene.Put ("trap", 2);
 		Engine.Step (0.3f);
 		Assert.Equal (4, player.heart);
 
-		Launch.Put ("item4", 2);
+		Scene.Put ("item4", 2);
 		Until (() => player.isItem4);
 		var start4 = Time.time;
 		Assert.True (player.rb.isKinematic);
@@ -229,13 +229,13 @@ public class PlayerTests {
 		Launch.Running ();
 		var player = Player.Instance;
 		var map = MapManager.Instance;
-		Launch.Put ("speedup", 1);
+		Scene.Put ("speedup", 1);
 		Engine.Step (0.1f);
 		Assert.Equal (1.6f, Time.timeScale);
 		Assert.Equal (15, player.speedPlayerMin);
-		Launch.Put ("boxbh", 1);
-		Launch.Put ("speeddown", 2);
-		Launch.Put ("boxbhend1", 3);
+		Scene.Put ("boxbh", 1);
+		Scene.Put ("speeddown", 2);
+		Scene.Put ("boxbhend1", 3);
 		Engine.Step (0.3f);
 		Assert.True (player.bH1.GetBool ("start"));
 		Assert.Equal (1.1f, Time.timeScale);
@@ -243,8 +243,8 @@ public class PlayerTests {
 		Assert.True (player.bgMove2.activeSelf);
 		Assert.False (player.bgMove1.activeSelf);
 
-		var end = Launch.Put ("boxendhole", 1);
-		Launch.Put ("boxendmap", 2);
+		var end = Scene.Put ("boxendhole", 1);
+		Scene.Put ("boxendmap", 2);
 		Engine.Step (0.5f);
 		Assert.Equal (1.2f, Time.timeScale);
 		var point = end.transform.GetChild (0).position;
@@ -254,8 +254,8 @@ public class PlayerTests {
 		Assert.Equal (point + new Vector3 (24, 1, 0), item.transform.position);
 		Assert.False (player.diamond.activeSelf);
 
-		Launch.Put ("boxendmap", 1);
-		var hole = Launch.Put ("boxendmap", 2);
+		Scene.Put ("boxendmap", 1);
+		var hole = Scene.Put ("boxendmap", 2);
 		Engine.Step (0.5f);
 		Assert.True (player.diamond.activeSelf);
 		Assert.True (map.mapHole.activeSelf);
@@ -271,16 +271,16 @@ public class PlayerTests {
 		Assert.True (music.background.isPlaying);
 		player.objPlayer.GetComponent<MusicStep> ().JumpFoot ();
 		Assert.Same (music.playerJump, music.sound.lastOneShot);
-		Launch.Put ("coin", 2);
+		Scene.Put ("coin", 2);
 		Engine.Step (0.3f);
 		Assert.Same (music.coin, music.sound.lastOneShot);
 		player.GunBullet ();
 		Assert.Same (music.playerGun, music.sound.lastOneShot);
-		Launch.Put ("trap", 2);
+		Scene.Put ("trap", 2);
 		Engine.Step (0.3f);
 		Assert.Same (music.playerDeath, music.sound.lastOneShot);
-		Launch.Put ("item3", 2);
-		Launch.Put ("item4", 3);
+		Scene.Put ("item3", 2);
+		Scene.Put ("item4", 3);
 		Engine.Step (0.3f);
 		Assert.Same (music.itemStart, music.sound.lastOneShot);
 		Assert.True (music.it3Loop.isPlaying);
@@ -314,7 +314,7 @@ public class PlayerTests {
 		Assert.False (nun.activeSelf);
 		Assert.Null (nun.GetComponent<Rigidbody2D> ());
 
-		Launch.Put ("mustdie", 2);
+		Scene.Put ("mustdie", 2);
 		Engine.Step (0.3f);
 		bg = player.bg1.transform.localPosition.x;
 		Engine.Step (0.3f);
@@ -334,7 +334,7 @@ public class PlayerTests {
 	public void TrapHitsOnceUntilItsObjectIsUsedAgain () {
 		Launch.Running ();
 		var player = Player.Instance;
-		var trap = Launch.Put ("trap", 2);
+		var trap = Scene.Put ("trap", 2);
 		Engine.Step (0.3f);
 		Assert.Equal (3, player.heart);
 		Ahead (trap);
@@ -352,14 +352,14 @@ public class PlayerTests {
 		var manager = Launch.Running ();
 		var player = Player.Instance;
 		PlayerPrefs.SetInt ("EarmLevel", 1);
-		Launch.Put ("item1", 2);
-		Launch.Put ("item4", 3);
+		Scene.Put ("item1", 2);
+		Scene.Put ("item4", 3);
 		Engine.Step (0.3f);
 		Assert.Equal (manager.p2.transform.localPosition, manager.objtimeItem4.transform.localPosition);
 		Until (() => !player.isItem4);
 		Assert.False (manager.p2.activeSelf);
 		Assert.True (manager.p1.activeSelf);
-		Launch.Put ("item2", 2);
+		Scene.Put ("item2", 2);
 		Engine.Step (0.3f);
 		Assert.Equal (manager.p2.transform.localPosition, manager.objtimeItem2.transform.localPosition);
 		Assert.True (manager.p2.activeSelf);

@@ -6,7 +6,7 @@ using Xunit;
 public class RunTests {
 	static void Hit (string tag, int times = 1) {
 		for (int i = 0; i < times; i++) {
-			Launch.Put (tag, 1);
+			Scene.Put (tag, 1);
 			Engine.Step (0.2f);
 		}
 	}
@@ -57,8 +57,8 @@ public class RunTests {
 	[Fact]
 	public void HudCountsScoreDistanceAndCoins () {
 		var manager = Launch.Running ();
-		Launch.Put ("coin", 1);
-		Launch.Put ("coin", 3);
+		Scene.Put ("coin", 1);
+		Scene.Put ("coin", 3);
 		// 25 frames of 0.022 s: 5 steps of timeDelay
 		Engine.Step (0.5f);
 		Assert.Equal ("290", manager.scoreText.text);
@@ -102,7 +102,7 @@ public class RunTests {
 	public void DeathOffersInstantRevivalByVideoAndItsClockEndsTheRun () {
 		var manager = Launch.Running ();
 		int shown = GoogleMobileAds.Api.InterstitialAd.shown;
-		Launch.Put ("heartdie", 1);
+		Scene.Put ("heartdie", 1);
 		Engine.Step (4.5f);
 		Assert.Equal (shown + 1, GoogleMobileAds.Api.InterstitialAd.shown);
 		Assert.False (manager.instantRevival.activeSelf);
@@ -120,7 +120,7 @@ public class RunTests {
 		Assert.Equal (8, PlayerPrefs.GetInt ("CoinDiamond"));
 		Engine.Step (3);
 		Assert.False (Player.Instance.isDeath);
-		Launch.Put ("mustdie", 1);
+		Scene.Put ("mustdie", 1);
 		Engine.Step (5);
 		Assert.True (manager.instantRevival.activeSelf);
 		Engine.Step (5);
@@ -134,7 +134,7 @@ public class RunTests {
 	public void RevivalPriceDoublesAndShortOfDiamondsOpensTheShop () {
 		var manager = Launch.Running ();
 		foreach (var price in new[] { "1", "2", "4" }) {
-			Launch.Put ("mustdie", 1);
+			Scene.Put ("mustdie", 1);
 			Engine.Step (5);
 			Assert.Equal (price, manager.numberDiamondRevivalText.text);
 			manager.RevivalPlayer (1);
@@ -142,7 +142,7 @@ public class RunTests {
 		}
 		Assert.Equal (1, PlayerPrefs.GetInt ("CoinDiamond"));
 		Assert.Equal ("1", manager.diamondTextPanelHome.text);
-		Launch.Put ("mustdie", 1);
+		Scene.Put ("mustdie", 1);
 		Engine.Step (5);
 		Assert.Equal ("8", manager.numberDiamondRevivalText.text);
 		manager.RevivalPlayer (1);
@@ -163,11 +163,11 @@ public class RunTests {
 	[Fact]
 	public void VideoAfterGameOverDoublesTheRunsCoinsAndDiamonds () {
 		var manager = Launch.Running ();
-		Launch.Put ("coin", 1);
-		Launch.Put ("coin", 2);
-		Launch.Put ("diamond", 3);
+		Scene.Put ("coin", 1);
+		Scene.Put ("coin", 2);
+		Scene.Put ("diamond", 3);
 		Engine.Step (0.3f);
-		Launch.Put ("heartdie", 1);
+		Scene.Put ("heartdie", 1);
 		Engine.Step (10.5f);
 		Assert.True (manager.objPanelHome.activeSelf);
 		Assert.Equal ("2", manager.coinTableText.text);
@@ -195,8 +195,8 @@ public class RunTests {
 	public void SkippedAdsShowAnErrorAndPayNothing () {
 		try {
 			var manager = Launch.Running ();
-			Launch.Put ("coin", 1);
-			Launch.Put ("heartdie", 2);
+			Scene.Put ("coin", 1);
+			Scene.Put ("heartdie", 2);
 			Engine.Step (5);
 			Advertisement.result = ShowResult.Skipped;
 			manager.RevivalVideo ();
@@ -308,8 +308,8 @@ public class RunTests {
 		var manager = Launch.Running ();
 		var player = Player.Instance;
 		var map = MapManager.Instance;
-		Launch.Put ("trap", 2);
-		Launch.Put ("emnemy", 6);
+		Scene.Put ("trap", 2);
+		Scene.Put ("emnemy", 6);
 		player.GunBullet ();
 		// past the first section's end: the next one is set
 		Engine.Step (2.6f);

@@ -104,7 +104,7 @@ public class ShopTests {
 	public void GameOverShowsTheRunTableAndKeepsTheHighScore () {
 		var m = Launch.Running ();
 		Engine.Step (1);
-		Launch.Put ("mustdie", 2);
+		Scene.Put ("mustdie", 2);
 		Engine.Step (1);
 		string score = m.scoreText.text;
 		int coins = m.coinCount;
