@@ -9,7 +9,8 @@ namespace UnityEngine {
 		public const float FrameSeconds = 0.02f;
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
 		internal static readonly List<Call> invokes = new List<Call> ();
-		static readonly HashSet<(Rigidbody2D body, Collider2D other)> touching = new HashSet<(Rigidbody2D, Collider2D)> ();
+		// (body, other collider) pairs touching now, with the body's collider that met the other.
+		static readonly Dictionary<(Rigidbody2D body, Collider2D other), Collider2D> touching = new Dictionary<(Rigidbody2D, Collider2D), Collider2D> ();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo> ();
 
 		internal class Call {
@@ -131,17 +132,16 @@ namespace UnityEngine {
 			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<Collider2D> ()).Where (c => c.enabled);
 		}
 
-		static float Top (Collider2D c) {
-			return c is BoxCollider2D box ? c.center.y + box.size.y / 2 : c.center.y + ((CircleCollider2D)c).radius;
-		}
-
-		static float Bottom (Collider2D c) {
-			return c is BoxCollider2D box ? c.center.y - box.size.y / 2 : c.center.y - ((CircleCollider2D)c).radius;
-		}
-
 		static float HalfWidth (Collider2D c) {
 			return c is BoxCollider2D box ? box.size.x / 2 : ((CircleCollider2D)c).radius;
 		}
+
+		static float HalfHeight (Collider2D c) {
+			return c is BoxCollider2D box ? box.size.y / 2 : ((CircleCollider2D)c).radius;
+		}
+
+		static float Top (Collider2D c) { return c.center.y + HalfHeight (c); }
+		static float Bottom (Collider2D c) { return c.center.y - HalfHeight (c); }
 
 		// Does collider c meet the circle (point, radius)?
 		internal static bool Overlaps (Collider2D c, Vector2 point, float radius) {
@@ -160,7 +160,7 @@ namespace UnityEngine {
 			if (a is CircleCollider2D circle) return Overlaps (b, a.center, circle.radius);
 			if (b is CircleCollider2D other) return Overlaps (a, b.center, other.radius);
 			return Math.Abs (a.center.x - b.center.x) <= HalfWidth (a) + HalfWidth (b)
-				&& Math.Abs (a.center.y - b.center.y) <= (Top (a) - Bottom (a) + Top (b) - Bottom (b)) / 2;
+				&& Math.Abs (a.center.y - b.center.y) <= HalfHeight (a) + HalfHeight (b);
 		}
 
 		// Overlaps this shallow are pushed out, as Unity's solver does (a revived player is set 0.02 into the ground).
@@ -169,6 +169,7 @@ namespace UnityEngine {
 		static void Physics () {
 			float dt = Time.deltaTime;
 			var bodies = objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<Rigidbody2D> ()).ToList ();
+			var ground = Colliders ().Where (c => !c.isTrigger).ToList ();
 			foreach (var rb in bodies) {
 				if (!rb.isKinematic) rb.velocity = new Vector2 (rb.velocity.x, rb.velocity.y - 9.81f * rb.gravityScale * dt);
 				var solids = rb.gameObject.components.OfType<Collider2D> ().Where (c => c.enabled && !c.isTrigger).ToList ();
@@ -177,7 +178,7 @@ namespace UnityEngine {
 				if (rb.isKinematic || rb.velocity.y > 0) continue;
 				for (int i = 0; i < solids.Count; i++) {
 					var s = solids [i];
-					foreach (var c in Colliders ().Where (c => !c.isTrigger && c.gameObject != rb.gameObject).ToList ()) {
+					foreach (var c in ground.Where (c => c.gameObject != rb.gameObject)) {
 						float top = Top (c);
 						if (before [i] >= top - Slop && Bottom (s) < top
 							&& Math.Abs (s.center.x - c.center.x) <= HalfWidth (s) + HalfWidth (c)) {
@@ -204,14 +205,13 @@ namespace UnityEngine {
 					if (hit != null) now [(rb, c)] = hit;
 				}
 			}
-			foreach (var pair in touching.Where (p => !now.ContainsKey (p)).ToList ()) {
-				touching.Remove (pair);
-				SendObject (pair.body.gameObject, "OnTriggerExit2D", pair.other);
-				var mine = pair.body.gameObject.GetComponent<Collider2D> ();
-				if (mine != null) SendObject (pair.other.gameObject, "OnTriggerExit2D", mine);
+			foreach (var gone in touching.Where (e => !now.ContainsKey (e.Key)).ToList ()) {
+				touching.Remove (gone.Key);
+				SendObject (gone.Key.body.gameObject, "OnTriggerExit2D", gone.Key.other);
+				SendObject (gone.Key.other.gameObject, "OnTriggerExit2D", gone.Value);
 			}
-			foreach (var entry in now.Where (e => !touching.Contains (e.Key)).ToList ()) {
-				touching.Add (entry.Key);
+			foreach (var entry in now.Where (e => !touching.ContainsKey (e.Key)).ToList ()) {
+				touching.Add (entry.Key, entry.Value);
 				SendObject (entry.Key.Item1.gameObject, "OnTriggerEnter2D", entry.Key.Item2);
 				SendObject (entry.Key.Item2.gameObject, "OnTriggerEnter2D", entry.Value);
 			}
