@@ -41,6 +41,11 @@ public static class Scene {
 		player.grounder1 = Child ("grounder1", p, new Vector3 (0, -0.36f, 0)).transform;
 		player.pointBullet = Child ("pointBullet", p, new Vector3 (1, 0.8f, 0)).transform;
 		player.parItem4 = Child ("parItem4", p, new Vector3 (0, 0, 0));
+		// The dashing nun's hit box: a child collider, so it is the player's body's.
+		var dash = player.parItem4.AddComponent<BoxCollider2D> ();
+		dash.isTrigger = true;
+		dash.size = player.Box2D.size;
+		dash.offset = player.Box2D.offset;
 		player.parItem4.SetActive (false);
 		player.radius = 0.1f;
 		player.ground = 1 << GroundLayer;
@@ -114,14 +119,19 @@ public static class Scene {
 			Level ("pointitem", section.transform, new Vector3 (32, 1, 0));
 			map.maps.Add (section);
 		}
-		map.mapHole = Section ("mapHole", "boxstarthole", "speedup", "boxbh");
-		map.mapEndHole = Section ("mapEndHole", "boxendhole", "speeddown", "boxbhend1");
+		// The black holes and their exits, one pair a world; the hole locks jumping and sliding, its exit unlocks them.
+		map.mapHoles = new List<GameObject> ();
+		map.mapEndHoles = new List<GameObject> ();
+		foreach (var world in new[] { "", "1", "2" }) {
+			map.mapHoles.Add (Section ("mapHole" + world, "boxstarthole", "boxlock", "speedup", "boxbh" + world));
+			map.mapEndHoles.Add (Section ("mapEndHole" + world, "boxendhole", "speeddown", "boxbhend" + world, "boxunlock"));
+		}
 		map.intros.Add (Section ("intro1", "intro1", "introjump"));
 		map.intros.Add (Section ("intro2", "intro2", "introslide"));
 		map.intros.Add (Section ("intro3", "intro3", "introshoot"));
 		map.holeEvery = 4;
 		bool intro = PlayerPrefs.GetInt ("RunIntro") == 0;
-		foreach (var section in map.maps.Concat (map.intros).Concat (new[] { map.mapHole, map.mapEndHole })) {
+		foreach (var section in map.maps.Concat (map.intros).Concat (map.mapHoles).Concat (map.mapEndHoles)) {
 			section.transform.position = new Vector3 (-80, 0, 0);
 			section.SetActive (false);
 		}
@@ -231,15 +241,14 @@ public static class Scene {
 		return Off (bullet.gameObject);
 	}
 
-	// A section: the end box (first tag) at its end, then the other tags along it.
+	// A section: the end box (first tag) at its end, then the other tags along it, each as tall as the three dash lanes.
 	static GameObject Section (string name, params string[] tags) {
 		var section = new GameObject (name);
-		var end = Level (tags [0], section.transform, new Vector3 (39, 5, 0));
-		end.GetComponent<BoxCollider2D> ().size = new Vector2 (1, 20);
-		end.transform.GetChild (0).localPosition = new Vector3 (1, -5, 0);
-		for (int i = 1; i < tags.Length; i++) {
-			Level (tags [i], section.transform, new Vector3 (8 * i, 1, 0));
+		for (int i = 0; i < tags.Length; i++) {
+			var box = Level (tags [i], section.transform, new Vector3 (i == 0 ? 39 : 8 * i, 5, 0));
+			box.GetComponent<BoxCollider2D> ().size = new Vector2 (1, 20);
 		}
+		section.transform.GetChild (0).GetChild (0).localPosition = new Vector3 (1, -5, 0);
 		return section;
 	}
 

@@ -1,15 +1,17 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public class MapManager : MonoBehaviour {
 	public static MapManager Instance;
 	public List<GameObject> maps;
-	public GameObject mapHole;
-	public GameObject mapEndHole;
+	public List<GameObject> mapHoles;
+	public List<GameObject> mapEndHoles;
 	public List<GameObject> intros;
 	public int holeEvery;
 	int countMap;
 	int indexSpeed;
+	int indexHole;
 	Vector3 startPoint;
 
 	void Awake(){
@@ -21,7 +23,7 @@ public class MapManager : MonoBehaviour {
 		countMap++;
 		GameObject next;
 		if (countMap % holeEvery == 0) {
-			next = mapHole;
+			next = mapHoles [indexHole];
 		} else {
 			List<GameObject> free = maps.FindAll (m => !m.activeSelf);
 			if (free.Count == 0) {
@@ -44,7 +46,8 @@ public class MapManager : MonoBehaviour {
 	}
 
 	public void SetEndMap(Vector3 point){
-		TurnOn (mapEndHole, point);
+		TurnOn (mapEndHoles [indexHole], point);
+		indexHole = (indexHole + 1) % mapHoles.Count;
 	}
 
 	public void SetMapIntro(Vector3 point, int index){
@@ -58,15 +61,13 @@ public class MapManager : MonoBehaviour {
 	}
 
 	public void RunAgainMapManager(){
-		foreach (GameObject map in maps) {
+		foreach (GameObject map in maps.Concat (mapHoles).Concat (mapEndHoles)) {
 			map.SetActive (false);
 		}
-		mapHole.SetActive (false);
-		mapEndHole.SetActive (false);
 		countMap = 0;
+		indexHole = 0;
 		indexSpeed = 0;
-		maps [0].transform.position = startPoint;
-		maps [0].SetActive (true);
+		TurnOn (maps [0], startPoint);
 	}
 
 	void TurnOn(GameObject map, Vector3 point){
@@ -75,5 +76,19 @@ public class MapManager : MonoBehaviour {
 			map.SetActive (false);
 		}
 		map.SetActive (true);
+		ResetCoins (map.transform);
+	}
+
+	// A section laid again comes back with its coins.
+	void ResetCoins(Transform parent){
+		for (int i = 0; i < parent.childCount; i++) {
+			Transform child = parent.GetChild (i);
+			if (child.tag == "coin" || child.tag == "coinfly") {
+				child.GetChild (0).gameObject.SetActive (true);
+				child.GetChild (1).gameObject.SetActive (false);
+			} else {
+				ResetCoins (child);
+			}
+		}
 	}
 }

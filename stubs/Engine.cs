@@ -196,10 +196,10 @@ namespace UnityEngine {
 			var colliders = Colliders ().ToList ();
 			for (int i = 0; i < bodies.Count; i++) {
 				var rb = bodies [i];
-				var own = rb.gameObject.components.OfType<Collider2D> ().Where (c => c.enabled).ToList ();
+				var own = colliders.Where (c => Body (c) == rb).ToList ();
 				foreach (var c in colliders) {
-					if (c.gameObject == rb.gameObject) continue;
-					var otherBody = c.gameObject.GetComponent<Rigidbody2D> ();
+					var otherBody = Body (c);
+					if (otherBody == rb) continue;
 					if (otherBody != null && bodies.IndexOf (otherBody) < i) continue;
 					var hit = own.FirstOrDefault (a => (a.isTrigger || c.isTrigger) && Overlaps (a, c));
 					if (hit != null) now [(rb, c)] = hit;
@@ -207,14 +207,30 @@ namespace UnityEngine {
 			}
 			foreach (var gone in touching.Where (e => !now.ContainsKey (e.Key)).ToList ()) {
 				touching.Remove (gone.Key);
-				SendObject (gone.Key.body.gameObject, "OnTriggerExit2D", gone.Key.other);
-				SendObject (gone.Key.other.gameObject, "OnTriggerExit2D", gone.Value);
+				Deliver (gone.Value, "OnTriggerExit2D", gone.Key.other);
+				Deliver (gone.Key.other, "OnTriggerExit2D", gone.Value);
 			}
 			foreach (var entry in now.Where (e => !touching.ContainsKey (e.Key)).ToList ()) {
 				touching.Add (entry.Key, entry.Value);
-				SendObject (entry.Key.Item1.gameObject, "OnTriggerEnter2D", entry.Key.Item2);
-				SendObject (entry.Key.Item2.gameObject, "OnTriggerEnter2D", entry.Value);
+				Deliver (entry.Value, "OnTriggerEnter2D", entry.Key.Item2);
+				Deliver (entry.Key.Item2, "OnTriggerEnter2D", entry.Value);
 			}
+		}
+
+		// The body a collider belongs to: its object's own, else the nearest parent's (as in Unity).
+		static Rigidbody2D Body (Collider2D c) {
+			for (var t = c.transform; t != null; t = t.parent) {
+				var rb = t.gameObject.GetComponent<Rigidbody2D> ();
+				if (rb != null) return rb;
+			}
+			return null;
+		}
+
+		// A trigger message goes to the collider's object and to its body's object.
+		static void Deliver (Collider2D c, string message, Collider2D other) {
+			SendObject (c.gameObject, message, other);
+			var body = Body (c);
+			if (body != null && body.gameObject != c.gameObject) SendObject (body.gameObject, message, other);
 		}
 	}
 }

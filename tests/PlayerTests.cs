@@ -206,6 +206,14 @@ public class PlayerTests {
 		player.JumbUp ();
 		Engine.Step (0.5f);
 		Assert.Equal (5, lane.position.y, 2);
+		// the dashing nun, not the player's own colliders, meets an end box and a lane coin
+		int coins = Manager.Instance.coinCount;
+		var end = Scene.Put ("boxendmap", 2, 5);
+		Scene.Put ("coin", 2, 6);
+		Engine.Step (0.3f);
+		Assert.False (player.Box2D.enabled);
+		Assert.Equal (coins + 1, Manager.Instance.coinCount);
+		Assert.Contains (MapManager.Instance.maps, m => m.activeSelf && m.transform.position.Equals (end.transform.position));
 		player.JumbUp ();
 		Engine.Step (0.5f);
 		Assert.Equal (9.5f, lane.position.y, 2);
@@ -258,8 +266,16 @@ public class PlayerTests {
 		var hole = Scene.Put ("boxendmap", 2);
 		Engine.Step (0.5f);
 		Assert.True (player.diamond.activeSelf);
-		Assert.True (map.mapHole.activeSelf);
-		Assert.Equal (hole.transform.position, map.mapHole.transform.position);
+		Assert.True (map.mapHoles [0].activeSelf);
+		Assert.Equal (hole.transform.position, map.mapHoles [0].transform.position);
+
+		// through the first hole to the first world, then the second hole to the second
+		Engine.Step (6);
+		Assert.True (player.bgMove1.activeSelf);
+		Assert.False (player.bgMove2.activeSelf);
+		Until (() => player.bgMove2.activeSelf);
+		Assert.True (player.bH2.GetBool ("end"));
+		Assert.True (map.mapEndHoles [1].activeSelf);
 	}
 
 	[Fact]
@@ -359,10 +375,10 @@ public class PlayerTests {
 		Until (() => !player.isItem4);
 		Assert.False (manager.p2.activeSelf);
 		Assert.True (manager.p1.activeSelf);
-		Scene.Put ("item2", 2);
+		// the dash took the track's other items into the later slots
+		Scene.Put ("item4", 2);
 		Engine.Step (0.3f);
-		Assert.Equal (manager.p2.transform.localPosition, manager.objtimeItem2.transform.localPosition);
+		Assert.Equal (manager.p2.transform.localPosition, manager.objtimeItem4.transform.localPosition);
 		Assert.True (manager.p2.activeSelf);
-		Assert.False (manager.p3.activeSelf);
 	}
 }

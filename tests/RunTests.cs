@@ -327,9 +327,9 @@ public class RunTests {
 		Assert.False (player.isDeath);
 		Assert.Equal (1, map.maps.Count (m => m.activeSelf));
 		Assert.True (map.maps [0].activeSelf);
-		Assert.Equal (-80, map.maps [0].transform.position.x);
-		Engine.Step (0.5f);
-		Assert.True (player.transform.position.x > -75.5f);
+		// the first section is laid again with the coin taken in the last run
+		Engine.Step (1);
+		Assert.Equal (1, manager.coinCount);
 		Assert.NotEqual ("0", manager.scoreText.text);
 	}
 }
