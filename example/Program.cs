@@ -5,6 +5,8 @@
 //   put TAG DX [Y]       a level object with that tag DX ahead of the player
 //   show                 the manager's texts, saved values, the player's state
 //   get Type.field[.member]
+// Manager.TestBuy*Succses are refused: they are the store's answers (IapUnity.ProcessPurchase), not taps.
+// When stdin ends, PlayerPrefs are written.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -26,6 +28,8 @@ public static class Program {
 				Console.WriteLine ("error: " + (e is TargetInvocationException ? e.InnerException : e).Message);
 			}
 		}
+		// As Unity does on quit.
+		PlayerPrefs.Save ();
 	}
 
 	static void Run (string[] words) {
@@ -54,6 +58,7 @@ public static class Program {
 		default:
 			var call = words [0].Split ('.');
 			if (call.Length != 2) throw new ArgumentException ("unknown command " + words [0]);
+			if (call [0] == "Manager" && new[] { "TestBuyCoinSuccses", "TestBuyDiamondSuccses", "TestBuyOfferSuccses" }.Contains (call [1])) throw new ArgumentException (words [0] + " is the store's answer, not a tap: buy through Manager.OnClickBuyCoin/Diamond/Offer");
 			var target = Find (call [0]);
 			var method = target.GetType ().GetMethods ().FirstOrDefault (m => m.Name == call [1] && m.GetParameters ().Length == words.Length - 1);
 			if (method == null) throw new ArgumentException ("no method " + words [0] + " with " + (words.Length - 1) + " arguments");

@@ -177,6 +177,8 @@ public static class Scene {
 			}
 		}
 
+		// The background music's source plays on awake.
+		music.background.Play ();
 		player.bg1.speed = 1;
 		player.bg2.speed = 2;
 		player.bg3.speed = 4;
