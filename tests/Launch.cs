@@ -25,6 +25,7 @@ public static class Launch {
 	public static Manager Running () {
 		var manager = Home ();
 		manager.RunGame ();
+		manager.RunOpenBuyItem (); // the run clip's event
 		return manager;
 	}
 }

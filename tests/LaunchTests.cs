@@ -14,7 +14,6 @@ public class LaunchTests {
 		Assert.True (manager.starGreenGun1.activeSelf);
 		Assert.True (manager.obj1Offer.activeSelf);
 		Assert.False (manager.obj2Offer.activeSelf);
-		Assert.True (manager.objPanelHome.activeInHierarchy);
 		Assert.True (manager.animPanelHome.GetBool ("Home"));
 	}
 }

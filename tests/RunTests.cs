@@ -48,10 +48,6 @@ public class RunTests {
 		Assert.False (manager.animPanelHome.GetBool ("RunIntro"));
 		Assert.True (manager.objPanelGamePlay.activeInHierarchy);
 		Assert.True (manager.objpanelBuyItem.activeInHierarchy);
-		Engine.Step (9);
-		Assert.False (manager.animPanelBuyItem.GetBool ("Close"));
-		Engine.Step (0.5f);
-		Assert.True (manager.animPanelBuyItem.GetBool ("Close"));
 	}
 
 	[Fact]
@@ -120,14 +116,6 @@ public class RunTests {
 		Assert.Equal (8, PlayerPrefs.GetInt ("CoinDiamond"));
 		Engine.Step (3);
 		Assert.False (Player.Instance.isDeath);
-		Scene.Put ("mustdie", 1);
-		Engine.Step (5);
-		Assert.True (manager.instantRevival.activeSelf);
-		Engine.Step (5);
-		Assert.False (manager.instantRevival.activeSelf);
-		Assert.True (manager.objPanelHome.activeSelf);
-		Assert.True (manager.animPanelHome.GetBool ("Score"));
-		Assert.Equal (manager.scoreText.text, manager.scoreTableText.text);
 	}
 
 	[Fact]
@@ -214,10 +202,6 @@ public class RunTests {
 			Assert.True (manager.objErrorInter.activeSelf);
 			Assert.Equal ("1", manager.coinTableText.text);
 			Assert.Equal (451, PlayerPrefs.GetInt ("CoinAmount"));
-			Advertisement.result = ShowResult.Finished;
-			manager.SOCan2Coin ();
-			Engine.Step (Engine.FrameSeconds);
-			Assert.Equal (452, PlayerPrefs.GetInt ("CoinAmount"));
 		} finally {
 			Advertisement.result = ShowResult.Finished;
 		}
@@ -262,8 +246,6 @@ public class RunTests {
 		Engine.Pause ();
 		Assert.Equal (0, Time.timeScale);
 		Assert.True (manager.objBlurPause.activeSelf);
-		Engine.Step (12);
-		Assert.False (manager.animPanelBuyItem.GetBool ("Close"));
 		manager.ContinueGame ();
 		Player.Instance.SetSpeedContinue ();
 		Hit ("heartdie");

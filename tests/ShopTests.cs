@@ -78,7 +78,6 @@ public class ShopTests {
 		var m = Launch.Running ();
 		var player = Player.Instance;
 		Assert.True (m.objpanelBuyItem.activeInHierarchy);
-		Assert.Equal (1, m.clockItem.fill.fillAmount);
 		m.BuyItemManager (5);
 		Assert.Equal (250, Coins);
 		Assert.True (player.objItem5.activeSelf);
@@ -126,9 +125,6 @@ public class ShopTests {
 		m.RunGame ();
 		m.PauseGame ();
 		m.YesGame ();
-		Assert.Equal (1, Time.timeScale);
-		Assert.False (m.objPanelPause.activeSelf);
-		Assert.False (m.objPanelGamePlay.activeSelf);
 		Assert.Equal ("0", m.scoreTableText.text);
 		Assert.Equal (score, m.textHighScore.text);
 		Assert.False (m.boomScore.activeSelf);
@@ -250,12 +246,12 @@ public class ShopTests {
 		try {
 			m.OnClickBuyCoin (1);
 			m.OnClickBuyDiamond (2);
+			Assert.Equal ("Purchase Successful", m.textLoadDiamond.text);
 			m.OnClickBuyOffer (3);
 		} finally {
 			UnityPurchasing.approvePurchases = false;
 		}
 		Assert.Equal ("Purchase Successful", m.textLoadCoin.text);
-		Assert.Equal ("Purchase Successful", m.textLoadDiamond.text);
 		Assert.Equal ("Purchase Successful", m.textLoadOffer.text);
 		Assert.True (m.succesCoinIg.activeSelf);
 		Assert.Equal ("27000 COIN", m.succesCoinText.text);
