@@ -194,11 +194,12 @@ namespace UnityEngine {
 		static void Triggers (List<Rigidbody2D> bodies) {
 			var now = new Dictionary<(Rigidbody2D, Collider2D), Collider2D> ();
 			var colliders = Colliders ().ToList ();
+			var bodyOf = colliders.ToDictionary (c => c, Body);
 			for (int i = 0; i < bodies.Count; i++) {
 				var rb = bodies [i];
-				var own = colliders.Where (c => Body (c) == rb).ToList ();
+				var own = colliders.Where (c => bodyOf [c] == rb).ToList ();
 				foreach (var c in colliders) {
-					var otherBody = Body (c);
+					var otherBody = bodyOf [c];
 					if (otherBody == rb) continue;
 					if (otherBody != null && bodies.IndexOf (otherBody) < i) continue;
 					var hit = own.FirstOrDefault (a => (a.isTrigger || c.isTrigger) && Overlaps (a, c));
