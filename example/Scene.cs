@@ -119,10 +119,10 @@ public static class Scene {
 			Level ("pointitem", section.transform, new Vector3 (32, 1, 0));
 			map.maps.Add (section);
 		}
-		// The black holes and their exits, one pair a world; the hole locks jumping and sliding, its exit unlocks them.
+		// The black holes and their exits, one pair a world, from the hole into world 2; the hole locks jumping and sliding, its exit unlocks them.
 		map.mapHoles = new List<GameObject> ();
 		map.mapEndHoles = new List<GameObject> ();
-		foreach (var world in new[] { "", "1", "2" }) {
+		foreach (var world in new[] { "1", "2", "" }) {
 			map.mapHoles.Add (Section ("mapHole" + world, "boxstarthole", "boxlock", "speedup", "boxbh" + world));
 			map.mapEndHoles.Add (Section ("mapEndHole" + world, "boxendhole", "speeddown", "boxbhend" + world, "boxunlock"));
 		}

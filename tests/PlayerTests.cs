@@ -240,12 +240,12 @@ public class PlayerTests {
 		Assert.Equal (15, player.speedPlayerMin);
 		Scene.Put ("boxbh", 1);
 		Scene.Put ("speeddown", 2);
-		Scene.Put ("boxbhend1", 3);
+		Scene.Put ("boxbhend2", 3);
 		Engine.Step (0.3f);
 		Assert.True (player.bH1.GetBool ("start"));
 		Assert.Equal (1.1f, Time.timeScale);
 		Assert.Equal (13, player.speedPlayerMin);
-		Assert.True (player.bgMove2.activeSelf);
+		Assert.True (player.bgMove3.activeSelf);
 		Assert.False (player.bgMove1.activeSelf);
 
 		var end = Scene.Put ("boxendhole", 1);
@@ -266,13 +266,12 @@ public class PlayerTests {
 		Assert.True (map.mapHoles [0].activeSelf);
 		Assert.Equal (hole.transform.position, map.mapHoles [0].transform.position);
 
-		// through the first hole to the first world, then the second hole to the second
+		// through the first hole to the second world
 		Engine.Step (6);
-		Assert.True (player.bgMove1.activeSelf);
-		Assert.False (player.bgMove2.activeSelf);
-		Until (() => player.bgMove2.activeSelf);
+		Assert.True (player.bgMove2.activeSelf);
+		Assert.False (player.bgMove3.activeSelf);
 		Assert.True (player.bH2.GetBool ("end"));
-		Assert.True (map.mapEndHoles [1].activeSelf);
+		Assert.True (map.mapEndHoles [0].activeSelf);
 	}
 
 	[Fact]
