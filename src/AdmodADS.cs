@@ -15,6 +15,9 @@ public class AdmodADS : MonoBehaviour {
 	}
 
 	void RequestInterstitial(){
+		if (interstitial != null) {
+			interstitial.Destroy ();
+		}
 		interstitial = new InterstitialAd (adUnitId);
 		interstitial.LoadAd (new AdRequest.Builder ().Build ());
 	}

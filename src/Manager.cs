@@ -1444,7 +1444,7 @@ public class Manager : MonoBehaviour {
             switch (PlayerPrefs.GetInt("SpeedLevel"))
             {
                 case 0:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 1000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 1000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("SpeedLevel", 1);
@@ -1455,7 +1455,7 @@ public class Manager : MonoBehaviour {
 
                     break;
                 case 1:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 2000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 2000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("SpeedLevel", 2);
@@ -1465,7 +1465,7 @@ public class Manager : MonoBehaviour {
                     }
                     break;
                 case 2:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 3000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 3000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("SpeedLevel", 3);
@@ -1475,7 +1475,7 @@ public class Manager : MonoBehaviour {
                     }
                     break;
                 case 3:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 4000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 4000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("SpeedLevel", 4);
@@ -1485,7 +1485,7 @@ public class Manager : MonoBehaviour {
                     }
                     break;
                 case 4:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 5000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 5000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("SpeedLevel", 5);
@@ -1659,7 +1659,7 @@ public class Manager : MonoBehaviour {
             switch (PlayerPrefs.GetInt("ProtectLevel"))
             {
                 case 0:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 1000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 1000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("ProtectLevel", 1);
@@ -1670,7 +1670,7 @@ public class Manager : MonoBehaviour {
 
                     break;
                 case 1:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 2000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 2000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("ProtectLevel", 2);
@@ -1680,7 +1680,7 @@ public class Manager : MonoBehaviour {
                     }
                     break;
                 case 2:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 3000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 3000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("ProtectLevel", 3);
@@ -1690,7 +1690,7 @@ public class Manager : MonoBehaviour {
                     }
                     break;
                 case 3:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 4000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 4000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("ProtectLevel", 4);
@@ -1700,7 +1700,7 @@ public class Manager : MonoBehaviour {
                     }
                     break;
                 case 4:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 5000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 5000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("ProtectLevel", 5);
@@ -1874,7 +1874,7 @@ public class Manager : MonoBehaviour {
             switch (PlayerPrefs.GetInt("EarmLevel"))
             {
                 case 0:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 1000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 1000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("EarmLevel", 1);
@@ -1885,7 +1885,7 @@ public class Manager : MonoBehaviour {
 
                     break;
                 case 1:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 2000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 2000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("EarmLevel", 2);
@@ -1895,7 +1895,7 @@ public class Manager : MonoBehaviour {
                     }
                     break;
                 case 2:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 3000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 3000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("EarmLevel", 3);
@@ -1905,7 +1905,7 @@ public class Manager : MonoBehaviour {
                     }
                     break;
                 case 3:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 4000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 4000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("EarmLevel", 4);
@@ -1915,7 +1915,7 @@ public class Manager : MonoBehaviour {
                     }
                     break;
                 case 4:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 5000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 5000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("EarmLevel", 5);
@@ -2090,7 +2090,7 @@ public class Manager : MonoBehaviour {
             switch (PlayerPrefs.GetInt("LightLevel"))
             {
                 case 0:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 1000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 1000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("LightLevel", 1);
@@ -2101,7 +2101,7 @@ public class Manager : MonoBehaviour {
 
                     break;
                 case 1:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 2000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 2000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("LightLevel", 2);
@@ -2111,7 +2111,7 @@ public class Manager : MonoBehaviour {
                     }
                     break;
                 case 2:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 3000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 3000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("LightLevel", 3);
@@ -2121,7 +2121,7 @@ public class Manager : MonoBehaviour {
                     }
                     break;
                 case 3:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 4000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 4000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("LightLevel", 4);
@@ -2131,7 +2131,7 @@ public class Manager : MonoBehaviour {
                     }
                     break;
                 case 4:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 5000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 5000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("LightLevel", 5);
@@ -2305,31 +2305,31 @@ public class Manager : MonoBehaviour {
         switch (PlayerPrefs.GetInt(type))
         {
             case 0:
-                if (PlayerPrefs.GetInt("CoinAmount") > 1000)
+                if (PlayerPrefs.GetInt("CoinAmount") >= 1000)
                 {
                     isMustBuy = false;
                 }
                 break;
             case 1:
-                if (PlayerPrefs.GetInt("CoinAmount") > 2000)
+                if (PlayerPrefs.GetInt("CoinAmount") >= 2000)
                 {
                     isMustBuy = false;
                 }
                 break;
             case 2:
-                if (PlayerPrefs.GetInt("CoinAmount") > 3000)
+                if (PlayerPrefs.GetInt("CoinAmount") >= 3000)
                 {
                     isMustBuy = false;
                 }
                 break;
             case 3:
-                if (PlayerPrefs.GetInt("CoinAmount") > 4000)
+                if (PlayerPrefs.GetInt("CoinAmount") >= 4000)
                 {
                     isMustBuy = false;
                 }
                 break;
             case 4:
-                if (PlayerPrefs.GetInt("CoinAmount") > 5000)
+                if (PlayerPrefs.GetInt("CoinAmount") >= 5000)
                 {
                     isMustBuy = false;
                 }
@@ -2350,7 +2350,7 @@ public class Manager : MonoBehaviour {
             switch (PlayerPrefs.GetInt("GunLevel"))
             {
                 case 0:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 1000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 1000)
                     {
                         SplashItem(); 
                         PlayerPrefs.SetInt("GunLevel", 1);
@@ -2361,7 +2361,7 @@ public class Manager : MonoBehaviour {
 
                     break;
                 case 1:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 2000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 2000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("GunLevel", 2);
@@ -2371,7 +2371,7 @@ public class Manager : MonoBehaviour {
                     }
                     break;
                 case 2:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 3000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 3000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("GunLevel", 3);
@@ -2381,7 +2381,7 @@ public class Manager : MonoBehaviour {
                     }
                     break;
                 case 3:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 4000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 4000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("GunLevel", 4);
@@ -2391,7 +2391,7 @@ public class Manager : MonoBehaviour {
                     }
                     break;
                 case 4:
-                    if (PlayerPrefs.GetInt("CoinAmount") > 5000)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 5000)
                     {
                         SplashItem();
                         PlayerPrefs.SetInt("GunLevel", 5);
@@ -2678,6 +2678,7 @@ public class Manager : MonoBehaviour {
         PlayerPrefs.Save();
         PlayerPrefs.SetInt("CoinDiamond", PlayerPrefs.GetInt("CoinDiamond") + diamondCount);
         PlayerPrefs.Save();
+        diamondCount = 0;
         coinTextPanelHome.text = PlayerPrefs.GetInt("CoinAmount").ToString();
         if (score > PlayerPrefs.GetInt("HighScore"))
         {
@@ -3093,7 +3094,7 @@ public class Manager : MonoBehaviour {
             case 1:
                 if (bItem1M.activeInHierarchy)
                 {
-                    if (PlayerPrefs.GetInt("CoinAmount") > 350)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 350)
                     {
                         PlayerPrefs.SetInt("CoinAmount", PlayerPrefs.GetInt("CoinAmount") - 350);
                         PlayerPrefs.Save();
@@ -3108,7 +3109,7 @@ public class Manager : MonoBehaviour {
             case 2:
                 if (bItem2M.activeInHierarchy)
                 {
-                    if (PlayerPrefs.GetInt("CoinAmount") > 450)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 450)
                     {
                         PlayerPrefs.SetInt("CoinAmount", PlayerPrefs.GetInt("CoinAmount") - 450);
                         PlayerPrefs.Save();
@@ -3123,7 +3124,7 @@ public class Manager : MonoBehaviour {
             case 3:
                 if (bItem3M.activeInHierarchy)
                 {
-                    if (PlayerPrefs.GetInt("CoinAmount") > 350)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 350)
                     {
                         PlayerPrefs.SetInt("CoinAmount", PlayerPrefs.GetInt("CoinAmount") - 350);
                         PlayerPrefs.Save();
@@ -3138,7 +3139,7 @@ public class Manager : MonoBehaviour {
             case 4:
                 if (bItem4M.activeInHierarchy)
                 {
-                    if (PlayerPrefs.GetInt("CoinAmount") > 150)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 150)
                     {
                         PlayerPrefs.SetInt("CoinAmount", PlayerPrefs.GetInt("CoinAmount") - 150);
                         PlayerPrefs.Save();
@@ -3153,7 +3154,7 @@ public class Manager : MonoBehaviour {
             case 5:
                 if (bItem5M.activeInHierarchy)
                 {
-                    if (PlayerPrefs.GetInt("CoinAmount") > 200)
+                    if (PlayerPrefs.GetInt("CoinAmount") >= 200)
                     {
                         PlayerPrefs.SetInt("CoinAmount", PlayerPrefs.GetInt("CoinAmount") - 200);
                         PlayerPrefs.Save();

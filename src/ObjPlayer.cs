@@ -9,6 +9,7 @@ public class ObjPlayer : MonoBehaviour {
 		this.gameObject.AddComponent<Rigidbody2D>();
 		this.gameObject.GetComponent<Rigidbody2D> ().gravityScale = 8;
 		this.gameObject.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, -700));
+		timerCount = 0;
 		isComplete = true;
 	}
 
@@ -30,7 +31,7 @@ public class ObjPlayer : MonoBehaviour {
 		isComplete = false;
 		if (this.GetComponent<Rigidbody2D> () != null) {
 			Destroy (this.GetComponent<Rigidbody2D> ());
-		} this.gameObject.SetActive (false);
+		}
 	}
 
 	public void YesRestartGame(){

@@ -979,7 +979,7 @@ public class Player : UnityEngine.MonoBehaviour {
 							} else {
 								timerDelayItem3 = 16;
 								timerCountItem3 = 0;
-								timeItem3.SetHeathBegine (16, 10);
+								timeItem3.SetHeathBegine (16, 8);
 
 							}
 						}
@@ -1268,7 +1268,7 @@ public class Player : UnityEngine.MonoBehaviour {
 		}
 		if (isBlackHoling) {
 			UnityEngine.Time.timeScale = 1.6f;
-			speedPlayerMin = 12;
+			speedPlayerMin = 15;
 		}
 
 	}

@@ -205,7 +205,7 @@ public class ShopTests {
 	}
 
 	[Fact]
-	public void ShortOfCoinsUpgradeOpensTheCoinShopAndItemIsNotSold () {
+	public void ShortOfCoinsUpgradeOpensTheCoinShopAndExactCoinsBuyAnItem () {
 		var m = Launch.Home ();
 		m.BuyGunItem ();
 		Assert.Equal (0, PlayerPrefs.GetInt ("GunLevel"));
@@ -213,12 +213,12 @@ public class ShopTests {
 		Assert.True (m.purchasePanel.activeSelf);
 		Assert.True (m.animpurchasePanel.GetBool ("CoinP"));
 		m.RunGame ();
-		// item 2 costs 450: with exactly 450 it looks for sale but is not sold
+		// item 2 costs 450: exactly 450 buys it
 		Assert.True (m.bItem2M.activeSelf);
 		m.BuyItemManager (2);
-		Assert.False (Player.Instance.objItem2.activeSelf);
-		Assert.True (m.bItem2M.activeSelf);
-		Assert.Equal (450, Coins);
+		Assert.True (Player.Instance.objItem2.activeSelf);
+		Assert.False (m.bItem2M.activeSelf);
+		Assert.Equal (0, Coins);
 	}
 
 	[Fact]
