@@ -1,15 +1,18 @@
-public class Player : UnityEngine.MonoBehaviour {
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Player : MonoBehaviour {
 	public static Player Instance;
-	public UnityEngine.Rigidbody2D rb;
-	public UnityEngine.Animator anim;
+	public Rigidbody2D rb;
+	public Animator anim;
 	public float speedPlayerMin;
 	public float timerDelay;
 	private float timerCount;
 	private bool isMove;
-	public UnityEngine.Transform grounder1;
-	public UnityEngine.Transform grounder2;
+	public Transform grounder1;
+	public Transform grounder2;
 	public float radius;
-	public UnityEngine.LayerMask ground;
+	public LayerMask ground;
 	public float vJumb;
 	public float vDoubleJumb;
 	public bool isGrounded;
@@ -19,11 +22,11 @@ public class Player : UnityEngine.MonoBehaviour {
 	public float jumpVelocity;
 	public float jumpVelocityPlus;
 	public bool canDoubleJump;
-	public UnityEngine.CircleCollider2D Cir2D;
+	public CircleCollider2D Cir2D;
 	private bool isCountJumpDown = true;
 	private float timerDelayJumpDown = 0.5f;
 	private float timerCountJumpDown;
-	public UnityEngine.BoxCollider2D Box2D;
+	public BoxCollider2D Box2D;
 	private bool isSlide;
 	private float timerDelaySlide = 1f;
 	private float timerCountSlide;
@@ -31,8 +34,8 @@ public class Player : UnityEngine.MonoBehaviour {
 	public bool jumping;
 	public CameraFllow cameraFllow;
 	public MoveTarget moveTarget;
-	public UnityEngine.GameObject akBullet;
-	public UnityEngine.GameObject akBullet1;
+	public GameObject akBullet;
+	public GameObject akBullet1;
 	private float timerDelayBullet = 0.4f;
 	private bool isCountBullet = true;
 	private float timerCountBullet;
@@ -41,47 +44,47 @@ public class Player : UnityEngine.MonoBehaviour {
 	public ScrollBacground bg3;
 	public bool isLock;
 	public bool isDeath;
-	public UnityEngine.GameObject bgMove1;
-	public UnityEngine.GameObject bgMove2;
-	public UnityEngine.GameObject bgMove3;
-	public UnityEngine.Animator bH1;
-	public UnityEngine.Animator bH2;
-	public UnityEngine.Animator bH3;
-	public UnityEngine.GameObject blurSkeletonBegine;
-	public UnityEngine.GameObject blurSkeletonEnd;
-	public UnityEngine.GameObject blurWitchBegine;
-	public UnityEngine.GameObject blurWitchEnd;
-	public UnityEngine.GameObject blurWolfBegine;
-	public UnityEngine.GameObject blurWolfEnd;
-	public UnityEngine.GameObject particalSkeletonBegine;
-	public UnityEngine.GameObject particalSkeletonEnd;
-	public UnityEngine.GameObject particalWitchBegine;
-	public UnityEngine.GameObject particalWitchEnd;
-	public UnityEngine.GameObject particalWolfBegine;
-	public UnityEngine.GameObject particalWolfEnd;
+	public GameObject bgMove1;
+	public GameObject bgMove2;
+	public GameObject bgMove3;
+	public Animator bH1;
+	public Animator bH2;
+	public Animator bH3;
+	public GameObject blurSkeletonBegine;
+	public GameObject blurSkeletonEnd;
+	public GameObject blurWitchBegine;
+	public GameObject blurWitchEnd;
+	public GameObject blurWolfBegine;
+	public GameObject blurWolfEnd;
+	public GameObject particalSkeletonBegine;
+	public GameObject particalSkeletonEnd;
+	public GameObject particalWitchBegine;
+	public GameObject particalWitchEnd;
+	public GameObject particalWolfBegine;
+	public GameObject particalWolfEnd;
 	public bool isNotDie;
 	private bool lockBoxJump = true;
 	private float timerDelayBoxJump = 1f;
 	private float timerCountBoxJump;
-	public UnityEngine.GameObject hit1;
-	public UnityEngine.GameObject hit2;
-	public UnityEngine.GameObject hit3;
+	public GameObject hit1;
+	public GameObject hit2;
+	public GameObject hit3;
 	private int indexHitItem;
-	public UnityEngine.GameObject objitem1Partical;
-	public UnityEngine.GameObject item1Partical;
-	public UnityEngine.GameObject objTriggerCoinFly;
+	public GameObject objitem1Partical;
+	public GameObject item1Partical;
+	public GameObject objTriggerCoinFly;
 	public bool isItem1;
 	private float timerCountItem1;
 	private float timerDelayItem1;
 	public bool isItem2;
 	private float timerCountItem2;
 	private float timerDelayItem2;
-	public UnityEngine.GameObject objTriggerItem2;
-	public UnityEngine.GameObject objRain;
+	public GameObject objTriggerItem2;
+	public GameObject objRain;
 	public bool isItem3;
 	private float timerCountItem3;
 	private float timerDelayItem3;
-	public UnityEngine.GameObject parItem3;
+	public GameObject parItem3;
 	public bool isItem4;
 	private bool isItem4ed;
 	private float timerCountItem4;
@@ -89,29 +92,29 @@ public class Player : UnityEngine.MonoBehaviour {
 	private bool isGrItem4 = true;
 	private float timerDelayGrItem4 = 3f;
 	private float timerCountGrItem4;
-	public UnityEngine.GameObject triggerGroundItem4;
-	public UnityEngine.GameObject objBoxItem4;
-	public UnityEngine.GameObject akObj;
-	public UnityEngine.GameObject runForword;
-	public UnityEngine.GameObject parItem4;
-	public UnityEngine.Transform p1Item4;
-	public UnityEngine.Transform p2Item4;
-	public UnityEngine.Transform p3Item4;
-	public UnityEngine.Transform targetItem4;
+	public GameObject triggerGroundItem4;
+	public GameObject objBoxItem4;
+	public GameObject akObj;
+	public GameObject runForword;
+	public GameObject parItem4;
+	public Transform p1Item4;
+	public Transform p2Item4;
+	public Transform p3Item4;
+	public Transform targetItem4;
 	private bool lockItem4;
 	private bool upItem4;
 	private bool downItem4;
 	private bool lockMove;
 	public float speedItem4;
-	public UnityEngine.Animator animBird;
-	public UnityEngine.Material _black;
-	public UnityEngine.Material _blur;
-	public UnityEngine.Renderer _rend;
+	public Animator animBird;
+	public Material _black;
+	public Material _blur;
+	public Renderer _rend;
 	private float timeMaterialDelay = 5f;
 	private float timeMaterialCount;
 	private bool lockMaterial;
-	public UnityEngine.GameObject wind;
-	public UnityEngine.GameObject groundItem4;
+	public GameObject wind;
+	public GameObject groundItem4;
 	public Ak akItemMove;
 	public bool isItem5;
 	private float timerCountItem5;
@@ -121,39 +124,39 @@ public class Player : UnityEngine.MonoBehaviour {
 	public TimeItem timeItem3;
 	public TimeItem timeItem4;
 	public TimeItem timeItem5;
-	public UnityEngine.GameObject diamond;
+	public GameObject diamond;
 	private int IndexSpeeded;
 	private bool isBlackHoling;
-	public System.Collections.Generic.List<UnityEngine.GameObject> CurrentItemList = new System.Collections.Generic.List<UnityEngine.GameObject>();
-	public UnityEngine.GameObject objItem1;
-	public UnityEngine.GameObject objItem2;
-	public UnityEngine.GameObject objItem3;
-	public UnityEngine.GameObject objItem4;
-	public UnityEngine.GameObject objItem5;
+	public List<GameObject> CurrentItemList = new List<GameObject>();
+	public GameObject objItem1;
+	public GameObject objItem2;
+	public GameObject objItem3;
+	public GameObject objItem4;
+	public GameObject objItem5;
 	private bool isSpawnItem;
 	private bool isSpawnContinue;
 	private float timeSpawnItemCount;
 	private float timeSpawnItemDelay = 5f;
 	public int heart = 4;
-	public UnityEngine.GameObject turnelTime;
-	public UnityEngine.GameObject lightRevival;
-	public UnityEngine.GameObject bgBegine;
-	public UnityEngine.GameObject bloodPlayer;
+	public GameObject turnelTime;
+	public GameObject lightRevival;
+	public GameObject bgBegine;
+	public GameObject bloodPlayer;
 	public bool isBuy;
-	public System.Collections.Generic.List<UnityEngine.GameObject> ex1Bullet = new System.Collections.Generic.List<UnityEngine.GameObject>();
-	public System.Collections.Generic.List<UnityEngine.GameObject> ex2Bullet = new System.Collections.Generic.List<UnityEngine.GameObject>();
-	public System.Collections.Generic.List<UnityEngine.GameObject> objbullet1 = new System.Collections.Generic.List<UnityEngine.GameObject>();
-	public System.Collections.Generic.List<UnityEngine.GameObject> objbullet2 = new System.Collections.Generic.List<UnityEngine.GameObject>();
-	public UnityEngine.GameObject meshPlayer;
-	public UnityEngine.Transform pointBullet;
+	public List<GameObject> ex1Bullet = new List<GameObject>();
+	public List<GameObject> ex2Bullet = new List<GameObject>();
+	public List<GameObject> objbullet1 = new List<GameObject>();
+	public List<GameObject> objbullet2 = new List<GameObject>();
+	public GameObject meshPlayer;
+	public Transform pointBullet;
 	private int indexBullet1;
 	private int indexEx1;
 	private int indexBullet2;
 	private int indexEx2;
-	public UnityEngine.GameObject introJumpUp;
-	public UnityEngine.GameObject introJumpDown;
-	public UnityEngine.GameObject introSlide;
-	public UnityEngine.GameObject introShoot;
+	public GameObject introJumpUp;
+	public GameObject introJumpDown;
+	public GameObject introSlide;
+	public GameObject introShoot;
 	private void Awake () {
 		Instance = this;
 	}
@@ -164,16 +167,16 @@ public class Player : UnityEngine.MonoBehaviour {
 					lockIsGround = false;
 					isGrounded = false;
 					canDoubleJump = true;
-					rb.velocity = new UnityEngine.Vector2 (rb.velocity.x, 0);
-					rb.velocity = new UnityEngine.Vector2 (rb.velocity.x, jumpVelocity);
+					rb.velocity = new Vector2 (rb.velocity.x, 0);
+					rb.velocity = new Vector2 (rb.velocity.x, jumpVelocity);
 					anim.SetTrigger ("Jump1");
 				} else {
 					if (canDoubleJump) {
 						lockIsGround = false;
 						isGrounded = false;
 						canDoubleJump = false;
-						rb.velocity = new UnityEngine.Vector2 (rb.velocity.x, 0);
-						rb.velocity = new UnityEngine.Vector2 (rb.velocity.x, jumpVelocity + jumpVelocityPlus);
+						rb.velocity = new Vector2 (rb.velocity.x, 0);
+						rb.velocity = new Vector2 (rb.velocity.x, jumpVelocity + jumpVelocityPlus);
 						anim.SetTrigger ("Jump1");
 					}
 				}
@@ -194,7 +197,7 @@ public class Player : UnityEngine.MonoBehaviour {
 	}
 	public float speedForce1;
 	public float speedForce2;
-	public UnityEngine.GameObject objPlayer;
+	public GameObject objPlayer;
 	public ObjPlayer scriptObjPlayer;
 	public void JumbDown () {
 		if (!isDeath && !isLock) {
@@ -207,10 +210,10 @@ public class Player : UnityEngine.MonoBehaviour {
 							isCountJumpDown = false;
 							Cir2D.isTrigger = true;
 							Invoke ("EnbCir2D", 0.2f);
-							rb.velocity = new UnityEngine.Vector2 (rb.velocity.x, speedForce1);
+							rb.velocity = new Vector2 (rb.velocity.x, speedForce1);
 							anim.SetTrigger ("Jump2");
 						} else {
-							rb.velocity = new UnityEngine.Vector2 (rb.velocity.x, speedForce2);
+							rb.velocity = new Vector2 (rb.velocity.x, speedForce2);
 						}
 					}
 				}
@@ -260,15 +263,15 @@ public class Player : UnityEngine.MonoBehaviour {
 	private float timerDelayScale = 0.2f;
 	private void Update () {
 		if (isTimerScale) {
-			timerCountScale += UnityEngine.Time.deltaTime;
+			timerCountScale += Time.deltaTime;
 			if (timerCountScale > timerDelayScale) {
 				timerCountScale = 0;
 				isTimerScale = false;
-				UnityEngine.Time.timeScale = 1;
+				Time.timeScale = 1;
 			}
 		}
 		if (!isGrItem4) {
-			timerCountGrItem4 += UnityEngine.Time.deltaTime;
+			timerCountGrItem4 += Time.deltaTime;
 			if (timerCountGrItem4 > timerDelayGrItem4) {
 				isGrItem4 = true;
 				timerCountGrItem4 = 0;
@@ -277,28 +280,28 @@ public class Player : UnityEngine.MonoBehaviour {
 			}
 		}
 		if (!lockBoxJump) {
-			timerCountBoxJump += UnityEngine.Time.deltaTime;
+			timerCountBoxJump += Time.deltaTime;
 			if (timerCountBoxJump > timerDelayBoxJump) {
 				timerCountBoxJump = 0;
 				lockBoxJump = true;
 			}
 		}
 		if (!lockIsGround) {
-			timerCountLockGround += UnityEngine.Time.deltaTime;
+			timerCountLockGround += Time.deltaTime;
 			if (timerCountLockGround > timerDelayLockGround) {
 				timerCountLockGround = 0;
 				lockIsGround = true;
 			}
 		}
 		if (!isCountBullet) {
-			timerCountBullet += UnityEngine.Time.deltaTime;
+			timerCountBullet += Time.deltaTime;
 			if (timerCountBullet > timerDelayBullet) {
 				timerCountBullet = 0;
 				isCountBullet = true;
 			}
 		}
 		if (!isCountJumpDown) {
-			timerCountJumpDown += UnityEngine.Time.deltaTime;
+			timerCountJumpDown += Time.deltaTime;
 			if (timerCountJumpDown > timerDelayJumpDown) {
 				timerCountJumpDown = 0;
 				isCountJumpDown = true;
@@ -307,7 +310,7 @@ public class Player : UnityEngine.MonoBehaviour {
 		canJumb = isGrounded;
 
 		if (isSlide && !isDeath) {
-			timerCountSlide += UnityEngine.Time.deltaTime;
+			timerCountSlide += Time.deltaTime;
 			if (timerCountSlide > timerDelaySlide) {
 				timerCountSlide = 0;
 				isSlide = false;
@@ -317,7 +320,7 @@ public class Player : UnityEngine.MonoBehaviour {
 			}
 		}
 		if (isItem1) {
-			timerCountItem1 += UnityEngine.Time.deltaTime;
+			timerCountItem1 += Time.deltaTime;
 			timeItem1.HeathChanger1 (timerCountItem1);
 			if (timerCountItem1 > timerDelayItem1) {
 				MusicManager.Instance.ItemStop ();
@@ -327,11 +330,11 @@ public class Player : UnityEngine.MonoBehaviour {
 					CurrentItemList.Remove (objItem1);
 				}
 				objTriggerCoinFly.SetActive (false);
-				item1Partical.GetComponent<UnityEngine.ParticleSystem> ().Stop ();
+				item1Partical.GetComponent<ParticleSystem> ().Stop ();
 			}
 		}
 		if (isItem2) {
-			timerCountItem2 += UnityEngine.Time.deltaTime;
+			timerCountItem2 += Time.deltaTime;
 			timeItem2.HeathChanger2 (timerCountItem2);
 			if (timerCountItem2 > timerDelayItem2) {
 				MusicManager.Instance.ItemStop ();
@@ -345,7 +348,7 @@ public class Player : UnityEngine.MonoBehaviour {
 			}
 		}
 		if (isItem3) {
-			timerCountItem3 += UnityEngine.Time.deltaTime;
+			timerCountItem3 += Time.deltaTime;
 			timeItem3.HeathChanger3 (timerCountItem3);
 			if (timerCountItem3 > timerDelayItem3) {
 				MusicManager.Instance.ItemStop ();
@@ -362,13 +365,13 @@ public class Player : UnityEngine.MonoBehaviour {
 			}
 		}
 		if (isItem4) {
-			timerCountItem4 += UnityEngine.Time.deltaTime;
+			timerCountItem4 += Time.deltaTime;
 			timeItem4.HeathChanger4 (timerCountItem4);
 			if (timerCountItem4 > timerDelayItem4) {
 				MusicManager.Instance.ItemStop ();
 				MusicManager.Instance.It4LoopStop ();
 				speedPlayerMin = 13;
-				groundItem4.transform.position = new UnityEngine.Vector3 (transform.position.x, 0, -3);
+				groundItem4.transform.position = new Vector3 (transform.position.x, 0, -3);
 				groundItem4.SetActive (true);
 				triggerGroundItem4.SetActive (true);
 				objBoxItem4.SetActive (true);
@@ -383,25 +386,25 @@ public class Player : UnityEngine.MonoBehaviour {
 				lockItem4 = false;
 				parItem4.SetActive (false);
 				if (parItem4.transform.position.y < 4.5f) {
-					parItem4.transform.localPosition = new UnityEngine.Vector3 (0, 0, 0);
+					parItem4.transform.localPosition = new Vector3 (0, 0, 0);
 					transform.position = p1Item4.position;
 
 				} else {
 					if (parItem4.transform.position.y < 9) {
-						parItem4.transform.localPosition = new UnityEngine.Vector3 (0, 0, 0);
+						parItem4.transform.localPosition = new Vector3 (0, 0, 0);
 						transform.position = p2Item4.position;
 					} else {
-						parItem4.transform.localPosition = new UnityEngine.Vector3 (0, 0, 0);
+						parItem4.transform.localPosition = new Vector3 (0, 0, 0);
 						transform.position = p3Item4.position;
 					}
 				}
 				HitItem (transform.position);
-				rb.velocity = new UnityEngine.Vector2 (0, 0);
+				rb.velocity = new Vector2 (0, 0);
 				rb.isKinematic = false;
 				akObj.SetActive (true);
 				runForword.SetActive (true);
 				if (isBlackHoling) {
-					UnityEngine.Time.timeScale = 1.6f;
+					Time.timeScale = 1.6f;
 					speedPlayerMin = 15;
 				}
 				akItemMove.targetHand = transform;
@@ -414,7 +417,7 @@ public class Player : UnityEngine.MonoBehaviour {
 			}
 		}
 		if (isItem5) {
-			timerCountItem5 += UnityEngine.Time.deltaTime;
+			timerCountItem5 += Time.deltaTime;
 			timeItem5.HeathChanger5 (timerCountItem5);
 
 			if (timerCountItem5 > timerDelayItem5) {
@@ -429,7 +432,7 @@ public class Player : UnityEngine.MonoBehaviour {
 			}
 		}
 		if (isSpawnContinue) {
-			timeSpawnItemCount += UnityEngine.Time.deltaTime;
+			timeSpawnItemCount += Time.deltaTime;
 			if (timeSpawnItemCount > timeSpawnItemDelay) {
 				isSpawnContinue = false;
 				timeSpawnItemCount = 0;
@@ -437,7 +440,7 @@ public class Player : UnityEngine.MonoBehaviour {
 			}
 		}
 		if (lockMaterial) {
-			timeMaterialCount += UnityEngine.Time.deltaTime;
+			timeMaterialCount += Time.deltaTime;
 			if (timeMaterialCount > timeMaterialDelay) {
 				timeMaterialCount = 0;
 				lockMaterial = false;
@@ -455,8 +458,8 @@ public class Player : UnityEngine.MonoBehaviour {
 	}
 	private void LateUpdate () {
 		if (lockItem4 && lockMove) {
-			parItem4.transform.position = UnityEngine.Vector3.MoveTowards (parItem4.transform.position, targetItem4.position, speedItem4 * UnityEngine.Time.deltaTime);
-			if (UnityEngine.Vector3.Distance (parItem4.transform.position, targetItem4.position) < 0.1f) {
+			parItem4.transform.position = Vector3.MoveTowards (parItem4.transform.position, targetItem4.position, speedItem4 * Time.deltaTime);
+			if (Vector3.Distance (parItem4.transform.position, targetItem4.position) < 0.1f) {
 				lockMove = false;
 			}
 		}
@@ -464,7 +467,7 @@ public class Player : UnityEngine.MonoBehaviour {
 	private void FixedUpdate () {
 
 		Move ();
-		isGrounded = UnityEngine.Physics2D.OverlapCircle (grounder1.transform.position, radius, ground);
+		isGrounded = Physics2D.OverlapCircle (grounder1.transform.position, radius, ground);
 
 		if (!isDeath && !isItem4ed) {
 			anim.SetBool ("ground", isGrounded);
@@ -472,12 +475,12 @@ public class Player : UnityEngine.MonoBehaviour {
 	}
 	private void Move () {
 		if (!isMove) {
-			rb.velocity = new UnityEngine.Vector2 (speedPlayerMin, rb.velocity.y);
+			rb.velocity = new Vector2 (speedPlayerMin, rb.velocity.y);
 		}
 	}
 	private void OnDrawGizmos () {
-		UnityEngine.Gizmos.color = UnityEngine.Color.red;
-		UnityEngine.Gizmos.DrawWireSphere (grounder1.transform.position, radius);
+		Gizmos.color = Color.red;
+		Gizmos.DrawWireSphere (grounder1.transform.position, radius);
 	}
 	private void GravitySet () {
 		rb.gravityScale = 0;
@@ -509,7 +512,7 @@ public class Player : UnityEngine.MonoBehaviour {
 					anim.SetBool ("ground", true);
 					isMove = true;
 
-					rb.velocity = new UnityEngine.Vector2 (0, 0);
+					rb.velocity = new Vector2 (0, 0);
 
 					anim.SetLayerWeight (1, 0);
 					anim.SetLayerWeight (2, 0);
@@ -561,7 +564,7 @@ public class Player : UnityEngine.MonoBehaviour {
 					anim.SetBool ("ground", true);
 					isMove = true;
 
-					rb.velocity = new UnityEngine.Vector2 (0, 0);
+					rb.velocity = new Vector2 (0, 0);
 
 					anim.SetLayerWeight (1, 0);
 					anim.SetLayerWeight (2, 0);
@@ -597,7 +600,7 @@ public class Player : UnityEngine.MonoBehaviour {
 			isMove = true;
 
 			rb.gravityScale = 0;
-			rb.velocity = new UnityEngine.Vector2 (0, 0);
+			rb.velocity = new Vector2 (0, 0);
 
 			anim.SetLayerWeight (1, 0);
 			anim.SetLayerWeight (2, 0);
@@ -614,7 +617,7 @@ public class Player : UnityEngine.MonoBehaviour {
 		}
 	}
 	public void SetTimeScale () {
-		UnityEngine.Time.timeScale = 0.2f;
+		Time.timeScale = 0.2f;
 		isTimerScale = true;
 	}
 	public void StopPlayer () {
@@ -630,7 +633,7 @@ public class Player : UnityEngine.MonoBehaviour {
 		Manager.Instance.isStopScore = true;
 		isMove = true;
 		rb.gravityScale = 0;
-		rb.velocity = new UnityEngine.Vector2 (0, 0);
+		rb.velocity = new Vector2 (0, 0);
 		bH1.SetBool ("start", false);
 		bH1.SetBool ("end", true);
 		bH2.SetBool ("start", false);
@@ -650,16 +653,16 @@ public class Player : UnityEngine.MonoBehaviour {
 	private void DelayInstantReview () {
 		Manager.Instance.InstantReview ();
 	}
-	private void OnTriggerExit2D (UnityEngine.Collider2D other) {
+	private void OnTriggerExit2D (Collider2D other) {
 		if (other.gameObject.tag == "rockfall") {
 			other.GetComponent<RockFallObj> ().isMove = true;
 		}
 	}
-	private void OnTriggerEnter2D (UnityEngine.Collider2D collision) {
+	private void OnTriggerEnter2D (Collider2D collision) {
 
 		if (collision.gameObject.tag == "mustdie") {
 			rb.gravityScale = 0;
-			rb.velocity = new UnityEngine.Vector2 (0, 0);
+			rb.velocity = new Vector2 (0, 0);
 			DiePlayer1 ();
 		}
 		if (collision.gameObject.tag == "heartdie") {
@@ -702,7 +705,7 @@ public class Player : UnityEngine.MonoBehaviour {
 					isGrounded = false;
 					Cir2D.isTrigger = true;
 					Invoke ("EnbCir2D", 0.2f);
-					rb.velocity = new UnityEngine.Vector2 (rb.velocity.x, -3);
+					rb.velocity = new Vector2 (rb.velocity.x, -3);
 					anim.SetTrigger ("Jump2");
 				}
 			}
@@ -798,8 +801,8 @@ public class Player : UnityEngine.MonoBehaviour {
 		if (collision.gameObject.tag == "boxjump") {
 			if (lockBoxJump) {
 				lockBoxJump = false;
-				rb.velocity = new UnityEngine.Vector2 (rb.velocity.x, 0);
-				rb.velocity = new UnityEngine.Vector2 (rb.velocity.x, jumpVelocity);
+				rb.velocity = new Vector2 (rb.velocity.x, 0);
+				rb.velocity = new Vector2 (rb.velocity.x, jumpVelocity);
 				anim.SetTrigger ("Jump1");
 			}
 		}
@@ -839,31 +842,31 @@ public class Player : UnityEngine.MonoBehaviour {
 		if (collision.gameObject.tag == "item1") {
 			MusicManager.Instance.ItemStart ();
 
-			if (UnityEngine.PlayerPrefs.GetInt ("EarmLevel") == 1) {
+			if (PlayerPrefs.GetInt ("EarmLevel") == 1) {
 				timerDelayItem1 = 20;
 				timerCountItem1 = 0;
 				timeItem1.SetHeathBegine (20, 10);
 
 			} else {
-				if (UnityEngine.PlayerPrefs.GetInt ("EarmLevel") == 2) {
+				if (PlayerPrefs.GetInt ("EarmLevel") == 2) {
 					timerDelayItem1 = 24;
 					timerCountItem1 = 0;
 					timeItem1.SetHeathBegine (24, 12);
 
 				} else {
-					if (UnityEngine.PlayerPrefs.GetInt ("EarmLevel") == 3) {
+					if (PlayerPrefs.GetInt ("EarmLevel") == 3) {
 						timerDelayItem1 = 28;
 						timerCountItem1 = 0;
 						timeItem1.SetHeathBegine (28, 14);
 
 					} else {
-						if (UnityEngine.PlayerPrefs.GetInt ("EarmLevel") == 4) {
+						if (PlayerPrefs.GetInt ("EarmLevel") == 4) {
 							timerDelayItem1 = 32;
 							timerCountItem1 = 0;
 							timeItem1.SetHeathBegine (32, 16);
 
 						} else {
-							if (UnityEngine.PlayerPrefs.GetInt ("EarmLevel") == 5) {
+							if (PlayerPrefs.GetInt ("EarmLevel") == 5) {
 								timerDelayItem1 = 36;
 								timerCountItem1 = 0;
 								timeItem1.SetHeathBegine (36, 18);
@@ -893,31 +896,31 @@ public class Player : UnityEngine.MonoBehaviour {
 
 		if (collision.gameObject.tag == "item2") {
 			MusicManager.Instance.ItemStart ();
-			if (UnityEngine.PlayerPrefs.GetInt ("LightLevel") == 1) {
+			if (PlayerPrefs.GetInt ("LightLevel") == 1) {
 				timerDelayItem2 = 20;
 				timerCountItem2 = 0;
 				timeItem2.SetHeathBegine (20, 10);
 
 			} else {
-				if (UnityEngine.PlayerPrefs.GetInt ("LightLevel") == 2) {
+				if (PlayerPrefs.GetInt ("LightLevel") == 2) {
 					timerDelayItem2 = 24;
 					timerCountItem2 = 0;
 					timeItem2.SetHeathBegine (24, 12);
 
 				} else {
-					if (UnityEngine.PlayerPrefs.GetInt ("LightLevel") == 3) {
+					if (PlayerPrefs.GetInt ("LightLevel") == 3) {
 						timerDelayItem2 = 28;
 						timerCountItem2 = 0;
 						timeItem2.SetHeathBegine (28, 14);
 
 					} else {
-						if (UnityEngine.PlayerPrefs.GetInt ("LightLevel") == 4) {
+						if (PlayerPrefs.GetInt ("LightLevel") == 4) {
 							timerDelayItem2 = 32;
 							timerCountItem2 = 0;
 							timeItem2.SetHeathBegine (32, 16);
 
 						} else {
-							if (UnityEngine.PlayerPrefs.GetInt ("LightLevel") == 5) {
+							if (PlayerPrefs.GetInt ("LightLevel") == 5) {
 								timerDelayItem2 = 36;
 								timerCountItem2 = 0;
 								timeItem2.SetHeathBegine (36, 18);
@@ -947,31 +950,31 @@ public class Player : UnityEngine.MonoBehaviour {
 		if (collision.gameObject.tag == "item3") {
 			MusicManager.Instance.ItemStart ();
 			MusicManager.Instance.It3LoopStart ();
-			if (UnityEngine.PlayerPrefs.GetInt ("ProtectLevel") == 1) {
+			if (PlayerPrefs.GetInt ("ProtectLevel") == 1) {
 				timerDelayItem3 = 20;
 				timerCountItem3 = 0;
 				timeItem3.SetHeathBegine (20, 10);
 
 			} else {
-				if (UnityEngine.PlayerPrefs.GetInt ("ProtectLevel") == 2) {
+				if (PlayerPrefs.GetInt ("ProtectLevel") == 2) {
 					timerDelayItem3 = 24;
 					timerCountItem3 = 0;
 					timeItem3.SetHeathBegine (24, 12);
 
 				} else {
-					if (UnityEngine.PlayerPrefs.GetInt ("ProtectLevel") == 3) {
+					if (PlayerPrefs.GetInt ("ProtectLevel") == 3) {
 						timerDelayItem3 = 28;
 						timerCountItem3 = 0;
 						timeItem3.SetHeathBegine (28, 14);
 
 					} else {
-						if (UnityEngine.PlayerPrefs.GetInt ("ProtectLevel") == 4) {
+						if (PlayerPrefs.GetInt ("ProtectLevel") == 4) {
 							timerDelayItem3 = 32;
 							timerCountItem3 = 0;
 							timeItem3.SetHeathBegine (32, 16);
 
 						} else {
-							if (UnityEngine.PlayerPrefs.GetInt ("ProtectLevel") == 5) {
+							if (PlayerPrefs.GetInt ("ProtectLevel") == 5) {
 								timerDelayItem3 = 36;
 								timerCountItem3 = 0;
 								timeItem3.SetHeathBegine (36, 18);
@@ -1001,31 +1004,31 @@ public class Player : UnityEngine.MonoBehaviour {
 
 			MusicManager.Instance.ItemStart ();
 			MusicManager.Instance.It4LoopStart ();
-			if (UnityEngine.PlayerPrefs.GetInt ("SpeedLevel") == 1) {
+			if (PlayerPrefs.GetInt ("SpeedLevel") == 1) {
 				timerDelayItem4 = 20;
 				timerCountItem4 = 0;
 				timeItem4.SetHeathBegine (20, 10);
 
 			} else {
-				if (UnityEngine.PlayerPrefs.GetInt ("SpeedLevel") == 2) {
+				if (PlayerPrefs.GetInt ("SpeedLevel") == 2) {
 					timerDelayItem4 = 24;
 					timerCountItem4 = 0;
 					timeItem4.SetHeathBegine (24, 12);
 
 				} else {
-					if (UnityEngine.PlayerPrefs.GetInt ("SpeedLevel") == 3) {
+					if (PlayerPrefs.GetInt ("SpeedLevel") == 3) {
 						timerDelayItem4 = 28;
 						timerCountItem4 = 0;
 						timeItem4.SetHeathBegine (28, 14);
 
 					} else {
-						if (UnityEngine.PlayerPrefs.GetInt ("SpeedLevel") == 4) {
+						if (PlayerPrefs.GetInt ("SpeedLevel") == 4) {
 							timerDelayItem4 = 32;
 							timerCountItem4 = 0;
 							timeItem4.SetHeathBegine (32, 16);
 
 						} else {
-							if (UnityEngine.PlayerPrefs.GetInt ("SpeedLevel") == 5) {
+							if (PlayerPrefs.GetInt ("SpeedLevel") == 5) {
 								timerDelayItem4 = 36;
 								timerCountItem4 = 0;
 								timeItem4.SetHeathBegine (36, 18);
@@ -1068,7 +1071,7 @@ public class Player : UnityEngine.MonoBehaviour {
 					targetItem4 = p3Item4;
 				}
 			}
-			rb.velocity = new UnityEngine.Vector2 (0, 0);
+			rb.velocity = new Vector2 (0, 0);
 			rb.isKinematic = true;
 			rb.gravityScale = 0;
 			lockItem4 = true;
@@ -1077,31 +1080,31 @@ public class Player : UnityEngine.MonoBehaviour {
 
 		if (collision.gameObject.tag == "item5") {
 			MusicManager.Instance.ItemStart ();
-			if (UnityEngine.PlayerPrefs.GetInt ("GunLevel") == 1) {
+			if (PlayerPrefs.GetInt ("GunLevel") == 1) {
 				timerDelayItem5 = 20;
 				timerCountItem5 = 0;
 				timeItem5.SetHeathBegine (20, 10);
 
 			} else {
-				if (UnityEngine.PlayerPrefs.GetInt ("GunLevel") == 2) {
+				if (PlayerPrefs.GetInt ("GunLevel") == 2) {
 					timerDelayItem5 = 24;
 					timerCountItem5 = 0;
 					timeItem5.SetHeathBegine (24, 12);
 
 				} else {
-					if (UnityEngine.PlayerPrefs.GetInt ("GunLevel") == 3) {
+					if (PlayerPrefs.GetInt ("GunLevel") == 3) {
 						timerDelayItem5 = 28;
 						timerCountItem5 = 0;
 						timeItem5.SetHeathBegine (28, 14);
 
 					} else {
-						if (UnityEngine.PlayerPrefs.GetInt ("GunLevel") == 4) {
+						if (PlayerPrefs.GetInt ("GunLevel") == 4) {
 							timerDelayItem5 = 32;
 							timerCountItem5 = 0;
 							timeItem5.SetHeathBegine (32, 16);
 
 						} else {
-							if (UnityEngine.PlayerPrefs.GetInt ("GunLevel") == 5) {
+							if (PlayerPrefs.GetInt ("GunLevel") == 5) {
 								timerDelayItem5 = 36;
 								timerCountItem5 = 0;
 								timeItem5.SetHeathBegine (36, 18);
@@ -1222,41 +1225,41 @@ public class Player : UnityEngine.MonoBehaviour {
 
 	private void SpeedUp () {
 		if (!isItem4) {
-			UnityEngine.Time.timeScale = 1.6f;
+			Time.timeScale = 1.6f;
 			speedPlayerMin = 15;
 		}
 	}
 
 	public void SetSpeedContinue () {
 		if (IndexSpeeded == 0) {
-			UnityEngine.Time.timeScale = 1.1f;
+			Time.timeScale = 1.1f;
 		} else {
 			if (IndexSpeeded == 1) {
-				UnityEngine.Time.timeScale = 1.2f;
+				Time.timeScale = 1.2f;
 			} else {
 				if (IndexSpeeded == 2) {
-					UnityEngine.Time.timeScale = 1.3f;
+					Time.timeScale = 1.3f;
 				} else {
 					if (IndexSpeeded == 3) {
-						UnityEngine.Time.timeScale = 1.4f;
+						Time.timeScale = 1.4f;
 					} else {
 						if (IndexSpeeded == 4) {
-							UnityEngine.Time.timeScale = 1.5f;
+							Time.timeScale = 1.5f;
 						} else {
 							if (IndexSpeeded == 5) {
-								UnityEngine.Time.timeScale = 1.6f;
+								Time.timeScale = 1.6f;
 
 							} else {
 								if (IndexSpeeded == 6) {
-									UnityEngine.Time.timeScale = 1.61f;
+									Time.timeScale = 1.61f;
 
 								} else {
 									if (IndexSpeeded == 7) {
-										UnityEngine.Time.timeScale = 1.62f;
+										Time.timeScale = 1.62f;
 
 									} else {
 										if (IndexSpeeded == 8) {
-											UnityEngine.Time.timeScale = 1.63f;
+											Time.timeScale = 1.63f;
 										}
 									}
 								}
@@ -1267,7 +1270,7 @@ public class Player : UnityEngine.MonoBehaviour {
 			}
 		}
 		if (isBlackHoling) {
-			UnityEngine.Time.timeScale = 1.6f;
+			Time.timeScale = 1.6f;
 			speedPlayerMin = 15;
 		}
 
@@ -1280,34 +1283,34 @@ public class Player : UnityEngine.MonoBehaviour {
 		}
 
 		if (IndexSpeeded == 0) {
-			UnityEngine.Time.timeScale = 1.1f;
+			Time.timeScale = 1.1f;
 		} else {
 			if (IndexSpeeded == 1) {
-				UnityEngine.Time.timeScale = 1.2f;
+				Time.timeScale = 1.2f;
 			} else {
 				if (IndexSpeeded == 2) {
-					UnityEngine.Time.timeScale = 1.3f;
+					Time.timeScale = 1.3f;
 				} else {
 					if (IndexSpeeded == 3) {
-						UnityEngine.Time.timeScale = 1.4f;
+						Time.timeScale = 1.4f;
 					} else {
 						if (IndexSpeeded == 4) {
-							UnityEngine.Time.timeScale = 1.5f;
+							Time.timeScale = 1.5f;
 						} else {
 							if (IndexSpeeded == 5) {
-								UnityEngine.Time.timeScale = 1.6f;
+								Time.timeScale = 1.6f;
 
 							} else {
 								if (IndexSpeeded == 6) {
-									UnityEngine.Time.timeScale = 1.61f;
+									Time.timeScale = 1.61f;
 
 								} else {
 									if (IndexSpeeded == 7) {
-										UnityEngine.Time.timeScale = 1.62f;
+										Time.timeScale = 1.62f;
 
 									} else {
 										if (IndexSpeeded == 8) {
-											UnityEngine.Time.timeScale = 1.63f;
+											Time.timeScale = 1.63f;
 										}
 									}
 								}
@@ -1320,43 +1323,43 @@ public class Player : UnityEngine.MonoBehaviour {
 	}
 	public void SetSpeedPlayer (int index) {
 		if (index == 1) {
-			UnityEngine.Time.timeScale = 1.2f;
+			Time.timeScale = 1.2f;
 
 			IndexSpeeded = 1;
 
 		} else {
 			if (index == 2) {
-				UnityEngine.Time.timeScale = 1.3f;
+				Time.timeScale = 1.3f;
 				IndexSpeeded = 2;
 
 			} else {
 				if (index == 3) {
-					UnityEngine.Time.timeScale = 1.4f;
+					Time.timeScale = 1.4f;
 					IndexSpeeded = 3;
 
 				} else {
 					if (index == 4) {
-						UnityEngine.Time.timeScale = 1.5f;
+						Time.timeScale = 1.5f;
 						IndexSpeeded = 4;
 
 					} else {
 						if (index == 5) {
-							UnityEngine.Time.timeScale = 1.6f;
+							Time.timeScale = 1.6f;
 							IndexSpeeded = 5;
 
 						} else {
 							if (index == 6) {
-								UnityEngine.Time.timeScale = 1.61f;
+								Time.timeScale = 1.61f;
 								IndexSpeeded = 6;
 
 							} else {
 								if (index == 7) {
-									UnityEngine.Time.timeScale = 1.62f;
+									Time.timeScale = 1.62f;
 									IndexSpeeded = 7;
 
 								} else {
 									if (index == 8) {
-										UnityEngine.Time.timeScale = 1.63f;
+										Time.timeScale = 1.63f;
 										IndexSpeeded = 8;
 
 									}
@@ -1377,7 +1380,7 @@ public class Player : UnityEngine.MonoBehaviour {
 	}
 	public void SpawnItemList () {
 
-		switch (UnityEngine.Random.Range (1, 16)) {
+		switch (Random.Range (1, 16)) {
 		case 1:
 			if (!isItem1) {
 				if (!CurrentItemList.Contains (objItem1)) {
@@ -1555,7 +1558,7 @@ public class Player : UnityEngine.MonoBehaviour {
 		}
 		TriggerEnble.Instance.isSpawnItem = true;
 	}
-	public void SpwanItem (UnityEngine.Vector3 point) {
+	public void SpwanItem (Vector3 point) {
 		if (CurrentItemList.Count > 0) {
 			CurrentItemList.ToArray () [0].transform.position = point;
 
@@ -1568,7 +1571,7 @@ public class Player : UnityEngine.MonoBehaviour {
 			isSpawnContinue = true;
 		}
 	}
-	public void SpawnDiamond (UnityEngine.Vector3 point) {
+	public void SpawnDiamond (Vector3 point) {
 		diamond.transform.position = point;
 		diamond.gameObject.SetActive (true);
 		TriggerEnble.Instance.isSpawnDiamod = false;
@@ -1576,22 +1579,22 @@ public class Player : UnityEngine.MonoBehaviour {
 	public void RivivalPlayer () {
 		objPlayer.transform.SetParent (transform);
 		isNotDie = true;
-		groundItem4.transform.position = new UnityEngine.Vector3 (transform.position.x, 0, -3);
+		groundItem4.transform.position = new Vector3 (transform.position.x, 0, -3);
 		groundItem4.SetActive (true);
 		triggerGroundItem4.SetActive (true);
 		objBoxItem4.SetActive (true);
 		akObj.SetActive (false);
 		objPlayer.SetActive (false);
-		objPlayer.transform.localPosition = new UnityEngine.Vector3 (0, 0, 0);
-		transform.position = new UnityEngine.Vector3 (transform.position.x, 0.34f, transform.position.z);
-		turnelTime.transform.position = new UnityEngine.Vector3 (transform.position.x, turnelTime.transform.position.y, turnelTime.transform.position.z);
+		objPlayer.transform.localPosition = new Vector3 (0, 0, 0);
+		transform.position = new Vector3 (transform.position.x, 0.34f, transform.position.z);
+		turnelTime.transform.position = new Vector3 (transform.position.x, turnelTime.transform.position.y, turnelTime.transform.position.z);
 		turnelTime.SetActive (true);
 		Invoke ("RevivalLight", 0.5f);
 
 	}
 	private void RevivalLight () {
 		MusicManager.Instance.InstantRevival ();
-		lightRevival.transform.position = new UnityEngine.Vector3 (transform.position.x, transform.position.y, transform.position.z);
+		lightRevival.transform.position = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
 		lightRevival.SetActive (false);
 		lightRevival.SetActive (true);
 		Invoke ("SpawnPlayer", 0.1f);
@@ -1617,34 +1620,34 @@ public class Player : UnityEngine.MonoBehaviour {
 		rb.gravityScale = 8;
 		Manager.Instance.isStopScore = false;
 		if (IndexSpeeded == 0) {
-			UnityEngine.Time.timeScale = 1.1f;
+			Time.timeScale = 1.1f;
 		} else {
 			if (IndexSpeeded == 1) {
-				UnityEngine.Time.timeScale = 1.2f;
+				Time.timeScale = 1.2f;
 			} else {
 				if (IndexSpeeded == 2) {
-					UnityEngine.Time.timeScale = 1.3f;
+					Time.timeScale = 1.3f;
 				} else {
 					if (IndexSpeeded == 3) {
-						UnityEngine.Time.timeScale = 1.4f;
+						Time.timeScale = 1.4f;
 					} else {
 						if (IndexSpeeded == 4) {
-							UnityEngine.Time.timeScale = 1.5f;
+							Time.timeScale = 1.5f;
 						} else {
 							if (IndexSpeeded == 5) {
-								UnityEngine.Time.timeScale = 1.6f;
+								Time.timeScale = 1.6f;
 
 							} else {
 								if (IndexSpeeded == 6) {
-									UnityEngine.Time.timeScale = 1.61f;
+									Time.timeScale = 1.61f;
 
 								} else {
 									if (IndexSpeeded == 7) {
-										UnityEngine.Time.timeScale = 1.62f;
+										Time.timeScale = 1.62f;
 
 									} else {
 										if (IndexSpeeded == 8) {
-											UnityEngine.Time.timeScale = 1.63f;
+											Time.timeScale = 1.63f;
 										}
 									}
 								}
@@ -1657,8 +1660,8 @@ public class Player : UnityEngine.MonoBehaviour {
 	}
 	public void RunIntro () {
 		bgBegine.SetActive (true);
-		objPlayer.transform.localPosition = new UnityEngine.Vector3 (0, 0, 0);
-		transform.position = new UnityEngine.Vector3 (-75.5f, 0.36f, -4);
+		objPlayer.transform.localPosition = new Vector3 (0, 0, 0);
+		transform.position = new Vector3 (-75.5f, 0.36f, -4);
 	}
 	public void RunAgainPlayer () {
 		Manager.Instance.CheckVideoRevival ();
@@ -1707,7 +1710,7 @@ public class Player : UnityEngine.MonoBehaviour {
 		akBullet1.SetActive (false);
 		akBullet.SetActive (true);
 		speedPlayerMin = 13;
-		UnityEngine.Time.timeScale = 1.1f;
+		Time.timeScale = 1.1f;
 		meshPlayer.SetActive (false);
 		anim.SetTrigger ("run");
 		bgBegine.SetActive (true);
@@ -1715,8 +1718,8 @@ public class Player : UnityEngine.MonoBehaviour {
 		turnelTime.SetActive (false);
 		groundItem4.SetActive (false);
 		objBoxItem4.SetActive (false);
-		objPlayer.transform.localPosition = new UnityEngine.Vector3 (0, 0, 0);
-		transform.position = new UnityEngine.Vector3 (-75.5f, 0.36f, -4);
+		objPlayer.transform.localPosition = new Vector3 (0, 0, 0);
+		transform.position = new Vector3 (-75.5f, 0.36f, -4);
 		anim.SetLayerWeight (1, 1);
 		anim.SetLayerWeight (2, 1);
 		meshPlayer.SetActive (true);
@@ -1738,26 +1741,26 @@ public class Player : UnityEngine.MonoBehaviour {
 	}
 	public void SetBuyItem (int index) {
 		if (index == 1) {
-			objItem1.transform.position = new UnityEngine.Vector3 (transform.position.x + 3, objItem1.transform.position.y, objItem1.transform.position.z);
+			objItem1.transform.position = new Vector3 (transform.position.x + 3, objItem1.transform.position.y, objItem1.transform.position.z);
 			objItem1.SetActive (true);
 		} else {
 			if (index == 2) {
-				objItem2.transform.position = new UnityEngine.Vector3 (transform.position.x + 3, objItem2.transform.position.y, objItem2.transform.position.z);
+				objItem2.transform.position = new Vector3 (transform.position.x + 3, objItem2.transform.position.y, objItem2.transform.position.z);
 				objItem2.SetActive (true);
 
 			} else {
 				if (index == 3) {
-					objItem3.transform.position = new UnityEngine.Vector3 (transform.position.x + 3, objItem3.transform.position.y, objItem3.transform.position.z);
+					objItem3.transform.position = new Vector3 (transform.position.x + 3, objItem3.transform.position.y, objItem3.transform.position.z);
 					objItem3.SetActive (true);
 
 				} else {
 					if (index == 4) {
-						objItem4.transform.position = new UnityEngine.Vector3 (transform.position.x + 3, objItem4.transform.position.y, objItem4.transform.position.z);
+						objItem4.transform.position = new Vector3 (transform.position.x + 3, objItem4.transform.position.y, objItem4.transform.position.z);
 						objItem4.SetActive (true);
 
 					} else {
 						if (index == 5) {
-							objItem5.transform.position = new UnityEngine.Vector3 (transform.position.x + 3, objItem5.transform.position.y, objItem5.transform.position.z);
+							objItem5.transform.position = new Vector3 (transform.position.x + 3, objItem5.transform.position.y, objItem5.transform.position.z);
 							objItem5.SetActive (true);
 						}
 					}
@@ -1812,7 +1815,7 @@ public class Player : UnityEngine.MonoBehaviour {
 			if (objbullet1 [indexBullet1].activeInHierarchy) {
 				objbullet1 [indexBullet1].SetActive (false);
 			}
-			objbullet1 [indexBullet1].transform.eulerAngles = new UnityEngine.Vector3 (0, 0, 0);
+			objbullet1 [indexBullet1].transform.eulerAngles = new Vector3 (0, 0, 0);
 			objbullet1 [indexBullet1].transform.position = pointBullet.position;
 			objbullet1 [indexBullet1].SetActive (true);
 			indexBullet1++;
@@ -1828,7 +1831,7 @@ public class Player : UnityEngine.MonoBehaviour {
 			if (objbullet2 [indexBullet2].activeInHierarchy) {
 				objbullet2 [indexBullet2].SetActive (false);
 			}
-			objbullet2 [indexBullet2].transform.eulerAngles = new UnityEngine.Vector3 (0, 0, 0);
+			objbullet2 [indexBullet2].transform.eulerAngles = new Vector3 (0, 0, 0);
 			objbullet2 [indexBullet2].transform.position = pointBullet.position;
 			objbullet2 [indexBullet2].SetActive (true);
 			indexBullet2++;
@@ -1837,26 +1840,26 @@ public class Player : UnityEngine.MonoBehaviour {
 			}
 		}
 	}
-	public void HitItem (UnityEngine.Vector3 point) {
+	public void HitItem (Vector3 point) {
 		if (indexHitItem == 0) {
 			if (hit1.activeInHierarchy) {
 				hit1.SetActive (false);
 			}
-			hit1.transform.position = new UnityEngine.Vector3 (point.x, point.y, hit1.transform.position.z);
+			hit1.transform.position = new Vector3 (point.x, point.y, hit1.transform.position.z);
 			hit1.SetActive (true);
 		} else {
 			if (indexHitItem == 1) {
 				if (hit2.activeInHierarchy) {
 					hit2.SetActive (false);
 				}
-				hit2.transform.position = new UnityEngine.Vector3 (point.x, point.y, hit1.transform.position.z);
+				hit2.transform.position = new Vector3 (point.x, point.y, hit1.transform.position.z);
 				hit2.SetActive (true);
 			} else {
 				if (indexHitItem == 2) {
 					if (hit3.activeInHierarchy) {
 						hit3.SetActive (false);
 					}
-					hit3.transform.position = new UnityEngine.Vector3 (point.x, point.y, hit1.transform.position.z);
+					hit3.transform.position = new Vector3 (point.x, point.y, hit1.transform.position.z);
 					hit3.SetActive (true);
 				}
 			}
