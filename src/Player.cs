@@ -1560,11 +1560,11 @@ public class Player : MonoBehaviour {
 	}
 	public void SpwanItem (Vector3 point) {
 		if (CurrentItemList.Count > 0) {
-			CurrentItemList.ToArray () [0].transform.position = point;
+			CurrentItemList [0].transform.position = point;
 
-			CurrentItemList.ToArray () [0].SetActive (true);
+			CurrentItemList [0].SetActive (true);
 
-			CurrentItemList.Remove (CurrentItemList.ToArray () [0]);
+			CurrentItemList.Remove (CurrentItemList [0]);
 		}
 		TriggerEnble.Instance.isSpawnItem = false;
 		if (CurrentItemList.Count > 0) {
